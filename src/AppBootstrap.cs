@@ -211,19 +211,6 @@ namespace YouBook
 	};
 
 
-	// 统计线程的方式
-	public enum Enum_Thread_Count
-	{
-		// 两者都统计
-		both,
-
-		// 统计所有线程
-		allCount,
-
-		// 统计已经完成的线程
-		finishedCount,
-	};
-
 	// Tabs的默认显示
 	public enum Enum_tabs
 	{

@@ -375,7 +375,7 @@ namespace YouBook
             DuiBaseControl sender1 = (DuiBaseControl)sender;
             Book book = (Book)sender1.Tag;
 
-            Utils.form_main.formBooks.read(book.BookMd5);
+            Utils.form_main.formBooks.SelectBookByMd(book.BookMd5);
 
             Utils.form_main.showMessage("开始阅读【" + book.book + "】情小可待~！", true);
             Utils.form_main.tabSelect(Enum_tabs.books);

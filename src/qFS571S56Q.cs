@@ -54,6 +54,12 @@ namespace YouBook
 		private ToolStripMenuItem menuFont3;
 		private CCWin.SkinControl.SkinButton btnReload;
 
+		public FormReader()
+		{
+			this.InitializeComponent();
+			this.InitReader();
+		}
+
 		private void InitReader()
 		{
 			byte[] array = Encoding.UTF8.GetBytes(Resources.read1);
@@ -110,9 +116,9 @@ namespace YouBook
 					this.currentChapter = this.bookInfo.chapter[num];
 					List<Book> list = BookList.loadBookList();
 					Book book = new Book();
-					if (list.Exists((Book b) => b.md == md))
+					if (list.Exists((Book b) => b.BookMd5 == md))
 					{
-						book = list.Find((Book b) => b.md == md);
+						book = list.Find((Book b) => b.BookMd5 == md);
 					}
 					else
 					{
@@ -375,7 +381,7 @@ namespace YouBook
 				 }
 				 else
 				 {
-					this.loadChapter(info.chapter[this.currentChapter.offset - 2], info.book.md);
+					this.loadChapter(info.chapter[this.currentChapter.offset - 2], info.book.BookMd5);
 				 }
 			 }
 			 else if (i == StringHolder.StringTable.Get(4604))
@@ -383,11 +389,11 @@ namespace YouBook
 				 if (this.currentChapter.offset == info.book.chapterNum)
 				 {
 					Utils.form_main.showMessage(StringHolder.StringTable.Get(4610));
-					BookList.Add(info.book.md, false);
+					BookList.Add(info.book.BookMd5, false);
 				 }
 				 else
 				 {
-					this.loadChapter(info.chapter[this.currentChapter.offset], info.book.md);
+					this.loadChapter(info.chapter[this.currentChapter.offset], info.book.BookMd5);
 				 }
 			 }
 		}
@@ -421,7 +427,7 @@ namespace YouBook
 					this.btnFrame.NormlBack = Resources.Frame_Show_1;
 					this.toolTip.SetToolTip(btnFrame, StringHolder.StringTable.Get(4650));
 					Utils.form_main.formBooks.userChapter1.formReader1.Visible = false;
-					Utils.form_main.formBooks.pnl_l.Visible = true;
+					Utils.form_main.formBooks.leftPanel.Visible = true;
 					Utils.form_main.formBooks.userChapter1.pnl_l.Visible = true;
 					Utils.form_main.formBooks.userChapter1.formReader1.Visible = true;
 					break;
@@ -467,7 +473,7 @@ namespace YouBook
 				this.btnFrame.NormlBack = Resources.Frame_Hide_1;
 				this.toolTip.SetToolTip(btnFrame, StringHolder.StringTable.Get(4736));
 				Utils.form_main.formBooks.userChapter1.formReader1.Visible = false;
-				Utils.form_main.formBooks.pnl_l.Visible = false;
+				Utils.form_main.formBooks.leftPanel.Visible = false;
 				Utils.form_main.formBooks.userChapter1.pnl_l.Visible = false;
 				Utils.form_main.formBooks.userChapter1.formReader1.Visible = true;
 			 }
@@ -482,7 +488,7 @@ namespace YouBook
 				   this.btnFrame.NormlBack = Resources.Frame_Show_1;
 				   this.toolTip.SetToolTip(btnFrame, StringHolder.StringTable.Get(4792));
 				   Utils.form_main.formBooks.userChapter1.formReader1.Visible = false;
-				   Utils.form_main.formBooks.pnl_l.Visible = true;
+				   Utils.form_main.formBooks.leftPanel.Visible = true;
 				   Utils.form_main.formBooks.userChapter1.pnl_l.Visible = true;
 				   Utils.form_main.formBooks.userChapter1.formReader1.Visible = true;
 				}

@@ -33,6 +33,21 @@ namespace YouBook
         #endregion
 
         /// <summary>
+        /// 更新接口返回有新章节时 update 的值
+        /// </summary>
+        public const string update_more = "more";
+
+        /// <summary>
+        /// 鼠标移出书籍时恢复封面大小
+        /// </summary>
+        public static bool no_mouse_flash = true;
+
+        /// <summary>
+        /// 程序是否正在退出
+        /// </summary>
+        public static bool app_is_exit = false;
+
+        /// <summary>
         /// 主界面窗口
         /// </summary>
         public static FormMain form_main;
@@ -156,6 +171,11 @@ namespace YouBook
             }
             gZipStream.Close();
             return Encoding.UTF8.GetString(memoryStream2.ToArray());
+        }
+
+        public static void setBar(bool showInfo, string info, bool showPercent)
+        {
+            setBar(showInfo, info, showPercent, -1);
         }
 
         public static void setBar(bool showInfo, string info, bool showPercent, int percent)

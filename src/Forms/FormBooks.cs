@@ -27,6 +27,13 @@ namespace YouBook
         private CCWin.SkinControl.SkinButton btnEmpty;
         public CCWin.SkinControl.SkinPanel leftPanel;
 
+        public FormBooks()
+        {
+            InitializeComponent();
+            InnerUserControl();
+            TYPES.AddRange(new string[] { "玄幻奇幻", "武侠仙侠", "都市言情", "历史军事", "游戏竞技", "科幻灵异", "其他" });
+        }
+
         private int findItem(string _md)
         {
             int ret = -1;

@@ -15,7 +15,7 @@ namespace YouBook
 {
     public class FormTop : UserControl
     {
-        private ThreadHelp stp = new ThreadHelp();
+        private ThreadHelp stp = new ThreadHelp(null, null, null, 4);
 
         private Image userImage;
         private Image loginImage;
@@ -49,7 +49,7 @@ namespace YouBook
                 {
                     Book book = books[i];
 
-                    bool collected = BookList.isExists(book.md);
+                    bool collected = BookList.isExists(book.BookMd5);
 
                     DuiBaseControl item = new DuiBaseControl();//item bg
 
@@ -279,10 +279,10 @@ namespace YouBook
         private void doAddBook(object obj)
         {
             Book book = (Book)obj;
-            if (!BookList.isExists(book.md))
+            if (!BookList.isExists(book.BookMd5))
             {
                 Utils.setBar(true, "正在收藏《" + book.book + "》", false, 0);
-                BookList.Add(book.md, true);
+                BookList.Add(book.BookMd5, true);
             }
         }
 
@@ -290,7 +290,7 @@ namespace YouBook
         {
             DuiBaseControl control = (DuiBaseControl)sender;
             Book book = (Book)control.Tag;
-            Utils.form_main.formBooks.read(book.md);
+            Utils.form_main.formBooks.SelectBookByMd(book.BookMd5);
             Utils.form_main.showMessage("开始加载 >>>" + book.book + "...", true);
             Utils.form_main.tabSelect(Enum_tabs.books);
 

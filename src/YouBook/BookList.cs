@@ -120,7 +120,7 @@ namespace YouBook
         {
             if (!list.Exists(s => s == md))
             {
-                InvokeHelper.Invoke(Utils.form_main.formBooks, "showTips", null);
+                InvokeHelper.Invoke(Utils.form_main.formBooks, "StartAni", null);
                 lock (md)
                 {
                     list.Add(md);
@@ -172,7 +172,7 @@ namespace YouBook
                 }
             }
 
-            InvokeHelper.Invoke(Utils.form_main.formBooks, "load", new object[] { md, false });
+            InvokeHelper.Invoke(Utils.form_main.formBooks, "setUpdateIcon", new object[] { md, false });
 
             if (Utils.form_main.formBooks.userChapter1.md == md)
             {
@@ -194,7 +194,7 @@ namespace YouBook
                 {
                     Utils.setBar(true,"更新完成，已更新" + total.ToString() + "章。",false,0);
 
-                    InvokeHelper.Invoke(Utils.form_main.formBooks, "Sort", null);
+                    InvokeHelper.Invoke(Utils.form_main.formBooks, "StopAni", null);
                 }
 
                 total = 0;

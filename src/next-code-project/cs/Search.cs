@@ -41,12 +41,12 @@ namespace YouBook
             searchResult searchObj = (searchResult)b;
             List<Book> bookList = getRealBookList(searchObj.list);
             Interlocked.Exchange(ref booksCount, booksCount + bookList.Count);
-            InvokeHelper.Invoke(form, "onFinish", new object[] { bookList });
+            InvokeHelper.Invoke(form, "setList", new object[] { bookList });
         }
 
         private void on_all_search_thread_finish(object b)
         {
-            InvokeHelper.Set(form.loading, "hidden", false);
+            InvokeHelper.Set(form.loading, "Visible", false);
             string notice = "";
             if (booksCount > 0)
             {

@@ -104,17 +104,17 @@ namespace YouBook
                     saveBookInfo(bookinfo);
                     Utils.setBar(true, Resources.status_add_book + book.book + " ...", false);
                     Cover(book);
-                    InvokeHelper.Invoke(Utils.form_main.formBooks, "bindlist_Books", null);
+                    InvokeHelper.Invoke(Utils.form_main.formBooks, "loadBooks", null);
                 }
                 InvokeHelper.Invoke(Utils.form_main.formBooks, "loadBooks", null);
                 count = downChapters(bookinfo);
-                InvokeHelper.Invoke(Utils.form_main.formSearch, "ButtonReset", null);
+                InvokeHelper.Invoke(Utils.form_main.formSearch, "RefreshList", null);
             }
             else
             {
                 count = 0;
             }
-            InvokeHelper.Invoke(Utils.form_main.formBooks, "reScrollViewPos", new object[] { md, false });
+            InvokeHelper.Invoke(Utils.form_main.formBooks, "setUpdateIcon", new object[] { md, false });
             InvokeHelper.Invoke(Utils.form_main.formBooks, "loadBooks", null);
             if (count <= 0)
             {
@@ -131,8 +131,8 @@ namespace YouBook
         {
             int count = 0;
 
-            InvokeHelper.Invoke(Utils.form_main.formBooks, "bindlist_Books", null);
-            InvokeHelper.Invoke(Utils.form_main.formBooks, "reScrollViewPos", new object[] { md, true });
+            InvokeHelper.Invoke(Utils.form_main.formBooks, "loadBooks", null);
+            InvokeHelper.Invoke(Utils.form_main.formBooks, "setUpdateIcon", new object[] { md, true });
 
             BookInfo bookinfo = getUpdateInfoOnline();
 
@@ -146,7 +146,7 @@ namespace YouBook
                 count = 0;
             }
 
-            InvokeHelper.Invoke(Utils.form_main.formBooks, "reScrollViewPos", new object[] { md, false });
+            InvokeHelper.Invoke(Utils.form_main.formBooks, "setUpdateIcon", new object[] { md, false });
             InvokeHelper.Invoke(Utils.form_main.formBooks, "loadBooks", null);
 
             if (count <= 0)
