@@ -314,7 +314,7 @@ namespace YouBook
 			if (iniCfg.AutoUpdate)
 			{
 				timerUpdate.Enabled = true;
-				timerUpdate.Interval = iniCfg.Times * 60 * 1000;
+				timerUpdate.Interval = iniCfg.Times * 1000;
 			}
 			else
 			{

@@ -219,7 +219,7 @@ namespace YouBook
 
 		 private void ResizeBrowser()
 		{
-			 bool flag = this.pnlMain.Width != 0 && this.pnlMain.Height != 0;
+			 bool flag = this.pnlMain.Width != 0 && this.pnlMain.Height != 0 && this.webBrowser.Document != null;
 			 if (flag)
 			 {
 				this.webBrowser.Width = this.pnlMain.Width + 3;

@@ -1,0 +1,28 @@
+// Stand-in for the LayeredSkin library, written from how this project's code calls it.
+// LayeredPanel: a double-buffered Panel that also draws its Borders.
+
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace LayeredSkin.Controls
+{
+    public class LayeredPanel : Panel
+    {
+        public LayeredPanel()
+        {
+            DoubleBuffered = true;
+            Borders = new Borders(Invalidate);
+        }
+
+        public Borders Borders { get; }
+
+        /// <summary>Stored only: the stand-in paints straight to the control, not to a layered canvas.</summary>
+        public Bitmap Canvas { get; set; }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            Borders.Draw(e.Graphics, ClientRectangle);
+        }
+    }
+}

@@ -1,0 +1,111 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Newtonsoft.Json;
+using Xunit;
+
+namespace YouBook.Tests
+{
+    [Collection("app")]
+    public class ReaderAndSettingsTests
+    {
+        private readonly AppFixture fx;
+
+        public ReaderAndSettingsTests(AppFixture fx)
+        {
+            this.fx = fx;
+        }
+
+        [Fact]
+        public void AChapterNotOnDiskIsFetchedByDownOne()
+        {
+            const string md = "f67d26b54f648d48";
+            fx.Shelve(md);
+            Novel novel = new Novel(md);
+            BookInfo info = novel.loadBookInfo();
+            Chapter chapter = info.chapter[2];
+            File.Delete(string.Format(Utils.Path_chapter, novel.getBkey(), chapter.offset));
+
+            DownResult result = novel.downOne(chapter, info);
+
+            Assert.Single(result.chapters);
+            Assert.Equal(fx.Fetch("chapter/" + md + "?url=" + chapter.url), novel.loadChapterContent(novel.getBkey(), chapter.offset.ToString()));
+        }
+
+        [Fact]
+        public void ReloadTakesTheChapterFromTheOtherSiteThenBack()
+        {
+            const string md = "f43ccb309d4420ac";
+            fx.Shelve(md);
+            Novel novel = new Novel(md);
+            BookInfo info = novel.loadBookInfo();
+            Chapter chapter = info.chapter[1];
+            string own = novel.loadChapterContent(novel.getBkey(), chapter.offset.ToString());
+            similarChapter copy = JsonConvert.DeserializeObject<List<similarChapter>>(fx.Fetch("similar/" + md + "?cmd=" + chapter.cmd))[0];
+
+            Assert.True(novel.getSimilarChapter(chapter, info));
+            Assert.Equal(fx.Fetch("chapter/" + copy.ChapterMd5 + "?url=" + copy.urlExt), novel.loadChapterContent(novel.getBkey(), chapter.offset.ToString()));
+            Assert.NotEqual(own, novel.loadChapterContent(novel.getBkey(), chapter.offset.ToString()));
+
+            Assert.True(novel.getSimilarChapter(chapter, info));
+            Assert.Equal(own, novel.loadChapterContent(novel.getBkey(), chapter.offset.ToString()));
+        }
+
+        private static T Control<T>(object form, string name)
+        {
+            return AppFixture.Field<T>(form, name);
+        }
+
+        [Fact]
+        public void SettingsAreSavedByOkOnlyAndShownAgainAndDriveTheTimer()
+        {
+            try
+            {
+                fx.OnUi(() =>
+                {
+                    Setting setting = new Setting();
+                    Control<CheckBox>(setting, "skinCheckBoxEnableKey").Checked = true;
+                    Control<CheckBox>(setting, "skinCheckBoxCtrl").Checked = true;
+                    Control<CheckBox>(setting, "skinCheckBoxShift").Checked = true;
+                    Control<ComboBox>(setting, "skinComboBoxKey").SelectedValue = (int)Keys.B;
+                    Control<CheckBox>(setting, "skinCheckBoxAutoUpdate").Checked = true;
+                    Control<ComboBox>(setting, "skinComboBoxTime").SelectedValue = 60;
+                    setting.btn_OK.PerformClick();
+
+                    Setting cancelled = new Setting();
+                    Control<ComboBox>(cancelled, "skinComboBoxTime").SelectedValue = 300;
+                    cancelled.btn_cal.PerformClick();
+                });
+
+                IniCfg cfg = Utils.loadCfg();
+                Assert.True(cfg.EnableKeys);
+                Assert.Equal((int)(KeyModifiers.Ctrl | KeyModifiers.Shift), cfg.Modifier);
+                Assert.Equal((int)Keys.B, cfg.Key);
+                Assert.True(cfg.AutoUpdate);
+                Assert.Equal(60, cfg.Times);
+
+                fx.OnUi(() =>
+                {
+                    Setting again = new Setting();
+                    Assert.True(Control<CheckBox>(again, "skinCheckBoxCtrl").Checked);
+                    Assert.False(Control<CheckBox>(again, "skinCheckBoxAlt").Checked);
+                    Assert.Equal((int)Keys.B, Control<ComboBox>(again, "skinComboBoxKey").SelectedValue);
+                    Assert.Equal(60, Control<ComboBox>(again, "skinComboBoxTime").SelectedValue);
+
+                    typeof(FormMain).GetMethod("LoadAutoUpdate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fx.Main, null);
+                    Timer timer = Control<Timer>(fx.Main, "timerUpdate");
+                    Assert.True(timer.Enabled);
+                    Assert.Equal(60 * 1000, timer.Interval);
+                });
+            }
+            finally
+            {
+                IniCfg cfg = Utils.loadCfg();
+                cfg.AutoUpdate = false;
+                Utils.saveCfg(cfg);
+                fx.OnUi(() => typeof(FormMain).GetMethod("LoadAutoUpdate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fx.Main, null));
+            }
+        }
+    }
+}

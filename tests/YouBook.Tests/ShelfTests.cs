@@ -1,0 +1,115 @@
+using System.IO;
+using System.Linq;
+using LayeredSkin.Controls;
+using LayeredSkin.DirectUI;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace YouBook.Tests
+{
+    [Collection("app")]
+    public class ShelfTests
+    {
+        private readonly AppFixture fx;
+
+        public ShelfTests(AppFixture fx)
+        {
+            this.fx = fx;
+        }
+
+        private void AssertChaptersAsOnTheSite(string md)
+        {
+            Novel novel = new Novel(md);
+            BookInfo info = novel.loadBookInfo();
+            BookInfo site = fx.SiteBook(md);
+            Assert.Equal(site.chapter.Select(c => c.name), info.chapter.Select(c => c.name));
+            foreach (Chapter c in info.chapter)
+            {
+                Assert.True(c.down > 0, c.name);
+                Assert.Equal(fx.Fetch("chapter/" + md + "?url=" + c.url), novel.loadChapterContent(novel.getBkey(), c.offset.ToString()));
+            }
+        }
+
+        [Fact]
+        public void DownloadShelvesTheBookWithEveryChapterCoverAndCategory()
+        {
+            const string md = "a3b7fd740d7aa4ce";
+            Book old = BookList.getBook(md);
+            if (old != null)
+            {
+                fx.OnUi(() => fx.Main.delBook(old));
+            }
+            FormSearch search = fx.Main.formSearch;
+            fx.OnUi(() => { search.txt_keywords.Text = "青山剑客"; search.btn_search.PerformClick(); });
+            AppFixture.WaitFor(() => !fx.OnUi(() => search.loading.Visible));
+
+            BookList.Add(md, true);
+            fx.WaitForShelf();
+
+            Assert.True(fx.SiteBook(md).chapter.Count > 7);
+            AssertChaptersAsOnTheSite(md);
+            Book book = BookList.getBook(md);
+            Assert.True(File.Exists(string.Format(Utils.Path_book_logo, book.BookKey)));
+            fx.OnUi(() =>
+            {
+                DuiBaseControl card = AppFixture.Field<LayeredListBox>(search, "listBox1").Items.Cast<DuiBaseControl>().First(c => ((Book)c.Tag).BookMd5 == md);
+                Assert.Equal("阅读", ((DuiLabel)card.Controls[6].Controls[1]).Text);
+                var tree = AppFixture.Field<LayeredListBox>(fx.Main.formBooks, "lstBooks").Items.Cast<DuiBaseControl>().Select(i => i.Controls[3].Tag + ":" + ((DuiLabel)i.Controls[3]).Text).ToList();
+                Assert.Contains("typeLabel:武侠仙侠", tree);
+                Assert.Contains("bookLabel:" + md, tree);
+            });
+        }
+
+        [Fact]
+        public void BooksLandInTheirCategoryAndTheRestInOther()
+        {
+            fx.Shelve("74cf81fb3c819b6a");
+            fx.Shelve("10e9014d7daf2e5c");
+            FormBooks books = fx.Main.formBooks;
+            Assert.Equal(new[] { "74cf81fb3c819b6a" }, books.loadBooksByType("科幻灵异").Select(b => b.BookMd5));
+            Assert.Equal(new[] { "10e9014d7daf2e5c" }, books.loadBooksByType("其他").Select(b => b.BookMd5));
+        }
+
+        [Fact]
+        public void DeleteRemovesOnlyThatBook()
+        {
+            Book gone = fx.Shelve("f67d26b54f648d48");
+            Book kept = fx.Shelve("74cf81fb3c819b6a");
+
+            fx.OnUi(() => fx.Main.delBook(gone));
+
+            Assert.False(BookList.isExists(gone.BookMd5));
+            Assert.False(Directory.Exists(string.Format(Utils.Path_book, gone.BookKey)));
+            AssertChaptersAsOnTheSite(kept.BookMd5);
+        }
+
+        [Fact]
+        public void LoadingTheShelfDropsFoldersOfBooksNotOnIt()
+        {
+            string stray = Path.Combine(Utils.Path_books, "0000000000000000");
+            Directory.CreateDirectory(stray);
+            BookList.loadBookList();
+            Assert.False(Directory.Exists(stray));
+        }
+
+        [Fact]
+        public void UpdateBringsExactlyTheChapterAddedToTheSite()
+        {
+            const string md = "87463d554ccd79fd";
+            fx.Shelve(md);
+            int before = new Novel(md).loadBookInfo().chapter.Count;
+            JObject data = JObject.Parse(File.ReadAllText(fx.DataFile));
+            JArray chapters = (JArray)data["books"].First(b => (string)b["BookMd5"] == md)["chapters"];
+            chapters.Add(new JObject { ["name"] = "第九十章 新的一页", ["cmd"] = "9090", ["url"] = "9090.html", ["text"] = "风从海上来。\n他翻开了新的一页。" });
+            File.WriteAllText(fx.DataFile, data.ToString());
+
+            BookList.Add(md, false);
+            fx.WaitForShelf();
+
+            AssertChaptersAsOnTheSite(md);
+            Assert.Equal(before + 1, new Novel(md).loadBookInfo().chapter.Count);
+            Assert.Equal(before + 1, BookList.getBook(md).chapterNum);
+            Assert.Equal(0, new Novel(md).Update());
+        }
+    }
+}
