@@ -65,6 +65,7 @@ namespace YouBook.Tests
                 fx.OnUi(() =>
                 {
                     Setting setting = new Setting();
+                    setting.Show();
                     Control<CheckBox>(setting, "skinCheckBoxEnableKey").Checked = true;
                     Control<CheckBox>(setting, "skinCheckBoxCtrl").Checked = true;
                     Control<CheckBox>(setting, "skinCheckBoxShift").Checked = true;
@@ -72,10 +73,13 @@ namespace YouBook.Tests
                     Control<CheckBox>(setting, "skinCheckBoxAutoUpdate").Checked = true;
                     Control<ComboBox>(setting, "skinComboBoxTime").SelectedValue = 60;
                     setting.btn_OK.PerformClick();
+                    setting.Close();
 
                     Setting cancelled = new Setting();
+                    cancelled.Show();
                     Control<ComboBox>(cancelled, "skinComboBoxTime").SelectedValue = 300;
                     cancelled.btn_cal.PerformClick();
+                    cancelled.Close();
                 });
 
                 IniCfg cfg = Utils.loadCfg();
