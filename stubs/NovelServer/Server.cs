@@ -41,7 +41,6 @@ namespace NovelServer
 
         private readonly HttpListener listener = new HttpListener();
         private readonly string dataFile, basePath;
-        private readonly bool wildcard;
 
         public string Prefix { get; private set; }
 
@@ -49,8 +48,7 @@ namespace NovelServer
         {
             Prefix = prefix.EndsWith("/") ? prefix : prefix + "/";
             this.dataFile = dataFile;
-            wildcard = Prefix.Contains("://+") || Prefix.Contains("://*");
-            basePath = new Uri(Prefix.Replace("://+", "://localhost").Replace("://*", "://localhost")).AbsolutePath;
+            basePath = new Uri(Prefix).AbsolutePath;
             listener.Prefixes.Add(Prefix);
         }
 
@@ -159,7 +157,6 @@ namespace NovelServer
             }
             if (!path.StartsWith(basePath)) return null;
             string[] seg = path.Substring(basePath.Length).Split('/');
-            string baseUrl = wildcard ? req.Url.GetLeftPart(UriPartial.Authority) + basePath : Prefix;
 
             List<BookData> books = Load();
             if (seg.Length == 1 && seg[0] == "search")
@@ -174,7 +171,7 @@ namespace NovelServer
                     ["pagesize"] = PageSize,
                     ["pagenum"] = page,
                     ["totalnum"] = found.Count,
-                    ["list"] = new JArray(found.Skip((page - 1) * PageSize).Take(PageSize).Select(b => BookJson(b, baseUrl)))
+                    ["list"] = new JArray(found.Skip((page - 1) * PageSize).Take(PageSize).Select(b => BookJson(b, Prefix)))
                 });
             }
             if (seg.Length != 2) return null;
@@ -192,13 +189,13 @@ namespace NovelServer
             switch (seg[0])
             {
                 case "book":
-                    return Json(InfoJson(book, "", chs, baseUrl));
+                    return Json(InfoJson(book, "", chs, Prefix));
                 case "update":
                     {
                         // n1/c1..n3/c3: the client's last three chapters, oldest first
                         int last = Anchor(book, q, new[] { "c3", "c2", "c1" }, +1);
                         List<ChapterData> newer = last < 0 ? new List<ChapterData>() : chs.Skip(last + 1).ToList();
-                        return Json(InfoJson(book, newer.Count > 0 ? "more" : "none", newer, baseUrl));
+                        return Json(InfoJson(book, newer.Count > 0 ? "more" : "none", newer, Prefix));
                     }
                 case "chapter":
                     {

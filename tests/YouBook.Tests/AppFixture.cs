@@ -72,6 +72,14 @@ namespace YouBook.Tests
             OnUi(() => { });
         }
 
+        /// <summary>Types the keywords into 全文搜索 and presses its button, then waits until the search has ended.</summary>
+        public void Search(string keywords)
+        {
+            FormSearch form = Main.formSearch;
+            OnUi(() => { form.txt_keywords.Text = keywords; form.btn_search.PerformClick(); });
+            WaitFor(() => !OnUi(() => form.loading.Visible));
+        }
+
         public static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);

@@ -52,9 +52,9 @@ namespace YouBook.Tests
             Assert.Equal(own, novel.loadChapterContent(novel.getBkey(), chapter.offset.ToString()));
         }
 
-        private static T Control<T>(object form, string name)
+        private void LoadAutoUpdate()
         {
-            return AppFixture.Field<T>(form, name);
+            typeof(FormMain).GetMethod("LoadAutoUpdate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fx.Main, null);
         }
 
         [Fact]
@@ -66,18 +66,18 @@ namespace YouBook.Tests
                 {
                     Setting setting = new Setting();
                     setting.Show();
-                    Control<CheckBox>(setting, "skinCheckBoxEnableKey").Checked = true;
-                    Control<CheckBox>(setting, "skinCheckBoxCtrl").Checked = true;
-                    Control<CheckBox>(setting, "skinCheckBoxShift").Checked = true;
-                    Control<ComboBox>(setting, "skinComboBoxKey").SelectedValue = (int)Keys.B;
-                    Control<CheckBox>(setting, "skinCheckBoxAutoUpdate").Checked = true;
-                    Control<ComboBox>(setting, "skinComboBoxTime").SelectedValue = 60;
+                    AppFixture.Field<CheckBox>(setting, "skinCheckBoxEnableKey").Checked = true;
+                    AppFixture.Field<CheckBox>(setting, "skinCheckBoxCtrl").Checked = true;
+                    AppFixture.Field<CheckBox>(setting, "skinCheckBoxShift").Checked = true;
+                    AppFixture.Field<ComboBox>(setting, "skinComboBoxKey").SelectedValue = (int)Keys.B;
+                    AppFixture.Field<CheckBox>(setting, "skinCheckBoxAutoUpdate").Checked = true;
+                    AppFixture.Field<ComboBox>(setting, "skinComboBoxTime").SelectedValue = 60;
                     setting.btn_OK.PerformClick();
                     setting.Close();
 
                     Setting cancelled = new Setting();
                     cancelled.Show();
-                    Control<ComboBox>(cancelled, "skinComboBoxTime").SelectedValue = 300;
+                    AppFixture.Field<ComboBox>(cancelled, "skinComboBoxTime").SelectedValue = 300;
                     cancelled.btn_cal.PerformClick();
                     cancelled.Close();
                 });
@@ -92,13 +92,13 @@ namespace YouBook.Tests
                 fx.OnUi(() =>
                 {
                     Setting again = new Setting();
-                    Assert.True(Control<CheckBox>(again, "skinCheckBoxCtrl").Checked);
-                    Assert.False(Control<CheckBox>(again, "skinCheckBoxAlt").Checked);
-                    Assert.Equal((int)Keys.B, Control<ComboBox>(again, "skinComboBoxKey").SelectedValue);
-                    Assert.Equal(60, Control<ComboBox>(again, "skinComboBoxTime").SelectedValue);
+                    Assert.True(AppFixture.Field<CheckBox>(again, "skinCheckBoxCtrl").Checked);
+                    Assert.False(AppFixture.Field<CheckBox>(again, "skinCheckBoxAlt").Checked);
+                    Assert.Equal((int)Keys.B, AppFixture.Field<ComboBox>(again, "skinComboBoxKey").SelectedValue);
+                    Assert.Equal(60, AppFixture.Field<ComboBox>(again, "skinComboBoxTime").SelectedValue);
 
-                    typeof(FormMain).GetMethod("LoadAutoUpdate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fx.Main, null);
-                    Timer timer = Control<Timer>(fx.Main, "timerUpdate");
+                    LoadAutoUpdate();
+                    Timer timer = AppFixture.Field<Timer>(fx.Main, "timerUpdate");
                     Assert.True(timer.Enabled);
                     Assert.Equal(60 * 1000, timer.Interval);
                 });
@@ -108,7 +108,7 @@ namespace YouBook.Tests
                 IniCfg cfg = Utils.loadCfg();
                 cfg.AutoUpdate = false;
                 Utils.saveCfg(cfg);
-                fx.OnUi(() => typeof(FormMain).GetMethod("LoadAutoUpdate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fx.Main, null));
+                fx.OnUi(LoadAutoUpdate);
             }
         }
     }

@@ -39,9 +39,7 @@ namespace YouBook.Tests
             {
                 fx.OnUi(() => fx.Main.delBook(old));
             }
-            FormSearch search = fx.Main.formSearch;
-            fx.OnUi(() => { search.txt_keywords.Text = "青山剑客"; search.btn_search.PerformClick(); });
-            AppFixture.WaitFor(() => !fx.OnUi(() => search.loading.Visible));
+            fx.Search("青山剑客");
 
             BookList.Add(md, true);
             fx.WaitForShelf();
@@ -52,7 +50,7 @@ namespace YouBook.Tests
             Assert.True(File.Exists(string.Format(Utils.Path_book_logo, book.BookKey)));
             fx.OnUi(() =>
             {
-                DuiBaseControl card = AppFixture.Field<LayeredListBox>(search, "listBox1").Items.Cast<DuiBaseControl>().First(c => ((Book)c.Tag).BookMd5 == md);
+                DuiBaseControl card = AppFixture.Field<LayeredListBox>(fx.Main.formSearch, "listBox1").Items.Cast<DuiBaseControl>().First(c => ((Book)c.Tag).BookMd5 == md);
                 Assert.Equal("阅读", ((DuiLabel)card.Controls[6].Controls[1]).Text);
                 var tree = AppFixture.Field<LayeredListBox>(fx.Main.formBooks, "lstBooks").Items.Cast<DuiBaseControl>().Select(i => i.Controls[3].Tag + ":" + ((DuiLabel)i.Controls[3]).Text).ToList();
                 Assert.Contains("typeLabel:武侠仙侠", tree);

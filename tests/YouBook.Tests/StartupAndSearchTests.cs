@@ -28,13 +28,6 @@ namespace YouBook.Tests
             Assert.True(File.Exists(Path.Combine(fx.WorkDir, "YouBook.ini")));
         }
 
-        private void Search(string keywords)
-        {
-            FormSearch form = fx.Main.formSearch;
-            fx.OnUi(() => { form.txt_keywords.Text = keywords; form.btn_search.PerformClick(); });
-            AppFixture.WaitFor(() => !fx.OnUi(() => form.loading.Visible));
-        }
-
         private List<DuiBaseControl> Cards()
         {
             return fx.OnUi(() => AppFixture.Field<LayeredListBox>(fx.Main.formSearch, "listBox1").Items.Cast<DuiBaseControl>().ToList());
@@ -51,7 +44,7 @@ namespace YouBook.Tests
             }
             Assert.True(page.pagetotal > 1);
 
-            Search("山");
+            fx.Search("山");
 
             List<DuiBaseControl> cards = Cards();
             Assert.Equal(expected.OrderBy(s => s), cards.Select(c => ((Book)c.Tag).BookMd5).OrderBy(s => s));
@@ -68,13 +61,13 @@ namespace YouBook.Tests
         [Fact]
         public void NoMatchShowsTheWarningAndABlankKeywordDoesNothing()
         {
-            Search("没有这样的书");
+            fx.Search("没有这样的书");
             Assert.Empty(Cards());
             Assert.True(fx.OnUi(() => AppFixture.Field<Control>(fx.Main.formSearch, "lab_search").Visible));
 
-            Search("山");
+            fx.Search("山");
             int shown = Cards().Count;
-            Search("   ");
+            fx.Search("   ");
             Assert.Equal(shown, Cards().Count);
             Assert.False(fx.OnUi(() => fx.Main.formSearch.loading.Visible));
         }
