@@ -223,11 +223,11 @@ namespace YouBook
                                 item.Controls.Add(labelNameEx);
 
                                 string expanderTag = btnExpander.Tag.ToString();
-                                if (expanderTag == "0")
+                                if (expanderTag == "1")
                                 {
                                     item.Visible = false;
                                 }
-                                else if (expanderTag == "1")
+                                else if (expanderTag == "0")
                                 {
                                     item.Visible = true;
                                 }

@@ -330,11 +330,15 @@ namespace NovelServer
             };
         }
 
+        // libgdiplus (System.Drawing under Mono) is not safe to call from two threads at once: one cover at a time
+        private static readonly object drawing = new object();
+
         private static byte[] Cover(BookData b)
         {
             int h = 17;
             foreach (char c in b.BookMd5 ?? "") h = unchecked(h * 31 + c);
             Color back = Color.FromArgb(40 + (h & 0x7F), 40 + ((h >> 8) & 0x7F), 40 + ((h >> 16) & 0x7F));
+            lock (drawing)
             using (Bitmap bmp = new Bitmap(120, 160))
             {
                 using (Graphics g = Graphics.FromImage(bmp))

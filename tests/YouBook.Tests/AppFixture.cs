@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace YouBook.Tests
@@ -98,6 +99,25 @@ namespace YouBook.Tests
         public BookInfo SiteBook(string md)
         {
             return JsonConvert.DeserializeObject<BookInfo>(Fetch("book/" + md));
+        }
+
+        /// <summary>Changes the site's books in its data file (the server re-reads it on every request).</summary>
+        public void EditSite(Action<JArray> edit)
+        {
+            JObject data = JObject.Parse(File.ReadAllText(DataFile));
+            edit((JArray)data["books"]);
+            File.WriteAllText(DataFile, data.ToString());
+        }
+
+        /// <summary>Adds a book of the given type with that many chapters to the site.</summary>
+        public void AddSiteBook(string md, string name, string type, int chapters)
+        {
+            JArray list = new JArray();
+            for (int i = 1; i <= chapters; i++)
+            {
+                list.Add(new JObject { ["name"] = "第" + i + "节", ["cmd"] = md + i, ["url"] = md + i + ".html", ["text"] = name + "的第" + i + "节。" });
+            }
+            EditSite(books => books.Add(new JObject { ["id"] = md, ["BookMd5"] = md, ["book"] = name, ["author"] = "林雨", ["type"] = type, ["status"] = "done", ["desc"] = name, ["site"] = "云阅书城", ["chapters"] = list }));
         }
 
         /// <summary>Puts a book on the shelf through 下载's own path unless it is there already.</summary>

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using LayeredSkin.Controls;
 using LayeredSkin.DirectUI;
 using Newtonsoft.Json.Linq;
@@ -96,10 +97,8 @@ namespace YouBook.Tests
             const string md = "87463d554ccd79fd";
             fx.Shelve(md);
             int before = new Novel(md).loadBookInfo().chapter.Count;
-            JObject data = JObject.Parse(File.ReadAllText(fx.DataFile));
-            JArray chapters = (JArray)data["books"].First(b => (string)b["BookMd5"] == md)["chapters"];
-            chapters.Add(new JObject { ["name"] = "第九十章 新的一页", ["cmd"] = "9090", ["url"] = "9090.html", ["text"] = "风从海上来。\n他翻开了新的一页。" });
-            File.WriteAllText(fx.DataFile, data.ToString());
+            fx.EditSite(books => ((JArray)books.First(b => (string)b["BookMd5"] == md)["chapters"]).Add(
+                new JObject { ["name"] = "第九十章 新的一页", ["cmd"] = "9090", ["url"] = "9090.html", ["text"] = "风从海上来。\n他翻开了新的一页。" }));
 
             BookList.Add(md, false);
             fx.WaitForShelf();
@@ -108,6 +107,45 @@ namespace YouBook.Tests
             Assert.Equal(before + 1, new Novel(md).loadBookInfo().chapter.Count);
             Assert.Equal(before + 1, BookList.getBook(md).chapterNum);
             Assert.Equal(0, new Novel(md).Update());
+        }
+
+        [Fact]
+        public void UpdateOfABookWithTwoChaptersBringsTheThird()
+        {
+            const string md = "c2c2c2c2c2c2c2c2";
+            fx.AddSiteBook(md, "两章小书", "都市", 2);
+            fx.Shelve(md);
+            fx.EditSite(books => ((JArray)books.First(b => (string)b["BookMd5"] == md)["chapters"]).Add(
+                new JObject { ["name"] = "第3节", ["cmd"] = md + 3, ["url"] = md + "3.html", ["text"] = "第三节来了。" }));
+
+            BookList.Add(md, false);
+            fx.WaitForShelf();
+
+            Novel novel = new Novel(md);
+            Assert.Equal(fx.SiteBook(md).chapter.Select(c => c.name), novel.loadBookInfo().chapter.Select(c => c.name));
+            Assert.Equal(fx.Fetch("chapter/" + md + "?url=" + md + "3.html"), novel.loadChapterContent(novel.getBkey(), "3"));
+            Assert.False(File.Exists(Path.Combine(Utils.Path_books, "book.db")));
+        }
+
+        [Fact]
+        public void ASecondBookShelvedIntoAnOpenCategoryIsListedThere()
+        {
+            const string first = "d1d1d1d1d1d1d1d1", second = "d2d2d2d2d2d2d2d2";
+            fx.AddSiteBook(first, "棋盘一局", "游戏", 1);
+            fx.AddSiteBook(second, "棋盘二局", "游戏", 1);
+            fx.Shelve(first);
+            FormBooks books = fx.Main.formBooks;
+            LayeredListBox tree = AppFixture.Field<LayeredListBox>(books, "lstBooks");
+            fx.OnUi(() =>
+            {
+                DuiBaseControl category = tree.Items.Cast<DuiBaseControl>().First(i => i.Name == "游戏竞技" && i.Controls[3].Tag.Equals("typeLabel"));
+                typeof(FormBooks).GetMethod("expander", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(books, new object[] { category.Controls[2] });
+                Assert.True(tree.Items.Cast<DuiBaseControl>().First(i => ((DuiLabel)i.Controls[3]).Text == first).Visible);
+            });
+
+            fx.Shelve(second);
+
+            fx.OnUi(() => Assert.True(tree.Items.Cast<DuiBaseControl>().First(i => ((DuiLabel)i.Controls[3]).Text == second).Visible));
         }
     }
 }

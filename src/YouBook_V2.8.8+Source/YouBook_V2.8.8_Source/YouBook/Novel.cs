@@ -51,7 +51,9 @@ namespace YouBook
             BookInfo info = loadBookInfo();
             if (info.book == null || info.chapter.Count < 3)
             {
-                return getBookInfoOnline();
+                bookinfo_update = getBookInfoOnline();
+                bookinfo_update.book.BookKey = getBkey();
+                return bookinfo_update;
             }
             List<Chapter> chapters = info.chapter.GetRange((info.chapter.Count - 3), 3);
 
