@@ -250,8 +250,11 @@ namespace YouBook
 			actForm.Show();
 			if (autoHide)
 			{
-				System.Threading.Thread.Sleep(500);
-				actFormHide();
+				// 半秒后再隐藏，期间界面照常绘制、响应
+				System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+				timer.Interval = 500;
+				timer.Tick += delegate { timer.Dispose(); actFormHide(); };
+				timer.Start();
 			}
 		}
 

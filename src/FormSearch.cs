@@ -471,24 +471,26 @@ namespace YouBook
         {
             {
                 Image a = Utils.getBookCover(fullurl, 10);
-                Color color = Color.FromArgb(210, 210, 210);
-                pic.Borders.BottomColor = color;
-                pic.Borders.BottomWidth = 1;
-                pic.Borders.LeftColor = color;
-                pic.Borders.LeftWidth = 1;
-                pic.Borders.RightColor = color;
-                pic.Borders.RightWidth = 1;
-                pic.Borders.TopColor = color;
-                pic.Borders.TopWidth = 1;
-                if (a != null)
+                // 封面在线程池中取得，控件只在界面线程上修改
+                this.Invoke(new MethodInvoker(delegate
                 {
-                    pic.Image = a;
-                }
-                else {
-                    pic.Image = this.bookcover;
-                }
-
-
+                    Color color = Color.FromArgb(210, 210, 210);
+                    pic.Borders.BottomColor = color;
+                    pic.Borders.BottomWidth = 1;
+                    pic.Borders.LeftColor = color;
+                    pic.Borders.LeftWidth = 1;
+                    pic.Borders.RightColor = color;
+                    pic.Borders.RightWidth = 1;
+                    pic.Borders.TopColor = color;
+                    pic.Borders.TopWidth = 1;
+                    if (a != null)
+                    {
+                        pic.Image = a;
+                    }
+                    else {
+                        pic.Image = this.bookcover;
+                    }
+                }));
             }
         }
 

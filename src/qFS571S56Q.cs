@@ -22,7 +22,8 @@ namespace YouBook
 
 		private object[] scriptArgs;
 
-		private string[] themeColors;
+		// 各主题的背景色，序号与 YouBook.ini 的 Theme 及阅读页的主题相同
+		private string[] themeColors = { "FFFFFF", "CCE8CF", "F5EBD2", "DCEBFA", "FBE4E8", "1E1E1E" };
 		private DateTime lastKeyTime;
 
 		private int lastKeyValue;
@@ -80,6 +81,9 @@ namespace YouBook
 			{
 				num = int.Parse(iniCfg.Theme);
 			}
+			catch (FormatException)
+			{
+			}
 			finally
 			{
 				if (num > 6)
@@ -122,6 +126,7 @@ namespace YouBook
 					}
 					else
 					{
+						book = this.bookInfo.book;
 						list.Add(book);
 					}
 					this.webBrowser.Document.InvokeScript(StringHolder.StringTable.Get(4256));
@@ -513,7 +518,7 @@ namespace YouBook
 
 		private void btnTheme_Click(object b, EventArgs c)
 		{
-			this.menuTheme.Show(this.btnFrame, new Point(this.btnFrame.Size.Width - 160, -10));
+			this.menuTheme.Show(this.btnTheme, new Point(this.btnTheme.Size.Width - 160, -10));
 		}
 
 		private void menuTheme0_Click(object b, EventArgs c)

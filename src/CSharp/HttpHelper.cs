@@ -71,6 +71,7 @@ namespace YouBook
                 if (response != null)
                 {
                     result.StatusCode = response.StatusCode;
+                    response.Close();
                 }
             }
             return result;

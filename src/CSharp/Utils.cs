@@ -110,8 +110,8 @@ namespace YouBook
                 num = (int)fileStream.Length;
                 byte[] buffer = new byte[num];
                 fileStream.Read(buffer, 0, num);
-                result = Image.FromStream(new MemoryStream(buffer));
                 fileStream.Close();
+                result = Image.FromStream(new MemoryStream(buffer));
             }
             return result;
         }

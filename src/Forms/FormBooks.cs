@@ -326,7 +326,7 @@ namespace YouBook
                         {
                             DuiLabel lblOver = (DuiLabel)item.Controls[1];
                             Book book = books.Find(b => b.BookMd5 == md);
-                            lblOver.Text = (book.chapterNum - book.lastRead).ToString();
+                            lblOver.Text = book.chapterNum > book.lastRead ? (book.chapterNum - book.lastRead).ToString() : "";
                         }
                     }
                 }
@@ -549,7 +549,7 @@ namespace YouBook
                     if (expanderBtn == null)
                     {
                         typeLabel.ForeColor = Color.FromArgb(103, 103, 103);
-                        if (typePic.Tag.ToString() == "3")
+                        if (typePic.Tag.ToString() == "2")
                         {
                             typePic.Image = Resources.book0;
                             typePic.Tag = "0";
@@ -588,7 +588,7 @@ namespace YouBook
                         if (typePic.Tag.ToString() == "0")
                         {
                             typePic.Image = Resources.book1;
-                            typePic.Tag = "3";
+                            typePic.Tag = "2";
                         }
                         typeLabel.ForeColor = Color.FromArgb(68, 108, 203);
                     }
@@ -723,10 +723,9 @@ namespace YouBook
         {
             Size fSize = this.Size;
             Size btnSize = btnEmpty.Size;
-            Point fLocation = this.Location;
 
             Point loc = new Point((fSize.Width - btnSize.Width) / 2, (fSize.Height - btnSize.Height) / 2);
-            btnEmpty.Location = new Point(fLocation.X + loc.X, fLocation.Y + loc.Y);
+            btnEmpty.Location = loc;
         }
 
         private void FormBooks_Load(object sender, EventArgs e)

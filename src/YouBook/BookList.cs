@@ -15,6 +15,9 @@ namespace YouBook
 
         private static int total = 0;
 
+        // 书架列表与 books.db 的读写共用此锁
+        private static readonly object locker = new object();
+
         public static List<Book> loadBookList()
         {
             string json = Utils.Path_books_db;
@@ -25,7 +28,11 @@ namespace YouBook
 
             if (file.Exists)
             {
-                string file_gz = File.ReadAllText(Utils.Path_books_db, Encoding.UTF8);
+                string file_gz;
+                lock (locker)
+                {
+                    file_gz = File.ReadAllText(Utils.Path_books_db, Encoding.UTF8);
+                }
 
                 string file_json = Utils.UnGZip(file_gz);
 
@@ -81,7 +88,7 @@ namespace YouBook
 
             string gZip = Utils.GZip(json);
 
-            lock (gZip)
+            lock (locker)
             {
                 File.WriteAllText(path, gZip, Encoding.UTF8);
             }
@@ -121,7 +128,7 @@ namespace YouBook
             if (!list.Exists(s => s == md))
             {
                 InvokeHelper.Invoke(Utils.form_main.formBooks, "StartAni", null);
-                lock (md)
+                lock (locker)
                 {
                     list.Add(md);
                 }
@@ -165,7 +172,7 @@ namespace YouBook
 
             if (!String.IsNullOrEmpty(md))
             {
-                lock (md)
+                lock (locker)
                 {
                     list.Remove(md);
                     total += result.count;
@@ -182,23 +189,19 @@ namespace YouBook
 
         private static void over(object r)
         {
-            BookResult result = (BookResult)r;
-
-            String md = result.BookKey;
-
-            lock (md)
+            lock (locker)
             {
                 list.Clear();
-
-                if (total > 0)
-                {
-                    Utils.setBar(true,"更新完成，已更新" + total.ToString() + "章。",false,0);
-
-                    InvokeHelper.Invoke(Utils.form_main.formBooks, "StopAni", null);
-                }
-
-                total = 0;
             }
+
+            if (total > 0)
+            {
+                Utils.setBar(true,"更新完成，已更新" + total.ToString() + "章。",false,0);
+            }
+
+            InvokeHelper.Invoke(Utils.form_main.formBooks, "StopAni", null);
+
+            total = 0;
 
             InvokeHelper.Invoke(Utils.form_main.formBooks, "loadBooks", null);
         }
@@ -209,7 +212,7 @@ namespace YouBook
             List<Book> bookList = loadBookList();
             if (list.Exists(s => s == md))
             {
-                lock (md)
+                lock (locker)
                 {
                     list.Remove(md);
                 }

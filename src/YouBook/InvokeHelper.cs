@@ -82,19 +82,19 @@ namespace YouBook
                                 if (args[loop] != null)
                                     types[loop] = args[loop].GetType();
                             }
-                            // 取得函式名稱及參數
-                            method = control.GetType().GetMethod(methodName, types);
+                            // 取得函式名稱及參數（有空的參數時無從得知型態，只以名稱尋找）
+                            method = Array.IndexOf(args, null) < 0 ? control.GetType().GetMethod(methodName, types) : control.GetType().GetMethod(methodName);
                         }
                         else
                         {
                             // 取得函式名稱並指定無參數
-                            method = control.GetType().GetMethod(methodName);
+                            method = control.GetType().GetMethod(methodName, Type.EmptyTypes);
                         }
                     }
                     else
                     {
                         // 取得函式名稱並指定無參數
-                        method = control.GetType().GetMethod(methodName);
+                        method = control.GetType().GetMethod(methodName, Type.EmptyTypes);
                     }
                     
                     // 判斷取出來的函式是否為空，若否則執行

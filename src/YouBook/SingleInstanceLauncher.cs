@@ -69,7 +69,7 @@ namespace Bootstrap
             Process[] allPrecess = Process.GetProcessesByName(currentPrecess.ProcessName);
             foreach (Process prs in allPrecess)
             {
-                if (prs.Id != currentPrecess.Id && Assembly.GetExecutingAssembly().Location.Replace(StringHolder.StringTable.GetString(10662), StringHolder.StringTable.GetString(10668)) == currentPrecess.MainModule.FileName)
+                if (prs.Id != currentPrecess.Id && Assembly.GetExecutingAssembly().Location.Replace(StringHolder.StringTable.GetString(10662), StringHolder.StringTable.GetString(10668)) == prs.MainModule.FileName)
                 {
                     return prs;
                 }

@@ -26,6 +26,8 @@ namespace YouBook
         #region 屬性
         private int joinWorkItemCount;
         private int finishedWorkItemCount;
+        // 計數的累積與歸零共用此鎖
+        private readonly object countLock = new object();
         #endregion
         
         /// <summary>
@@ -141,20 +143,23 @@ namespace YouBook
         /// <param name="b">Thread 統計量</param>
         private void increaseWorkCount(Enum_Thread_Count b)
         {
-            switch (b)
+            lock (countLock)
             {
-                case Enum_Thread_Count.both:
-                    System.Threading.Interlocked.Increment(ref joinWorkItemCount);
-                    System.Threading.Interlocked.Increment(ref finishedWorkItemCount);
-                    break;
-                case Enum_Thread_Count.allCount:
-                    System.Threading.Interlocked.Increment(ref joinWorkItemCount);
-                    break;
-                case Enum_Thread_Count.finishedCount:
-                    System.Threading.Interlocked.Increment(ref finishedWorkItemCount);
-                    break;
-                default:
-                    break;
+                switch (b)
+                {
+                    case Enum_Thread_Count.both:
+                        System.Threading.Interlocked.Increment(ref joinWorkItemCount);
+                        System.Threading.Interlocked.Increment(ref finishedWorkItemCount);
+                        break;
+                    case Enum_Thread_Count.allCount:
+                        System.Threading.Interlocked.Increment(ref joinWorkItemCount);
+                        break;
+                    case Enum_Thread_Count.finishedCount:
+                        System.Threading.Interlocked.Increment(ref finishedWorkItemCount);
+                        break;
+                    default:
+                        break;
+                }
             }
         }
 
@@ -188,8 +193,8 @@ namespace YouBook
         /// <param name="callback">A call back method that contains the logic to process</param> 
         public void QueueWorkItem(WorkItemCallback callback)
         {
-            IWorkItemResult result = theSmartThreadPool.QueueWorkItem(callback);
             increaseWorkCount(Enum_Thread_Count.allCount);
+            IWorkItemResult result = theSmartThreadPool.QueueWorkItem(callback);
         }
 
         /// <summary> 
@@ -199,8 +204,8 @@ namespace YouBook
         /// <param name="callback">A call back method that contains the logic to process</param> 
         public void QueueWorkItem(WorkItemCallback callback, WorkItemPriority workItemPriority)
         {
-            IWorkItemResult result = theSmartThreadPool.QueueWorkItem(callback, workItemPriority);
             increaseWorkCount(Enum_Thread_Count.allCount);
+            IWorkItemResult result = theSmartThreadPool.QueueWorkItem(callback, workItemPriority);
         }
 
         /// <summary> 
@@ -210,8 +215,8 @@ namespace YouBook
         /// <param name="callback">A call back method that contains the logic to process</param> 
         public void QueueWorkItem(WorkItemInfo workItemInfo, WorkItemCallback callback)
         {
-            IWorkItemResult result = theSmartThreadPool.QueueWorkItem(workItemInfo, callback);
             increaseWorkCount(Enum_Thread_Count.allCount);
+            IWorkItemResult result = theSmartThreadPool.QueueWorkItem(workItemInfo, callback);
         }
 
         /// <summary> 
@@ -222,8 +227,8 @@ namespace YouBook
         /// <param name="state">The state object, single argument</param> 
         public void QueueWorkItem(WorkItemCallback callback, object state)
         {
-            IWorkItemResult result = theSmartThreadPool.QueueWorkItem(callback, state);
             increaseWorkCount(Enum_Thread_Count.allCount);
+            IWorkItemResult result = theSmartThreadPool.QueueWorkItem(callback, state);
         }
 
         /// <summary> 
@@ -234,8 +239,8 @@ namespace YouBook
         /// <param name="state">The state object, single argument</param> 
         public void QueueWorkItem(WorkItemCallback callback, object state, WorkItemPriority workItemPriority)
         {
-            IWorkItemResult result = theSmartThreadPool.QueueWorkItem(callback, state, workItemPriority);
             increaseWorkCount(Enum_Thread_Count.allCount);
+            IWorkItemResult result = theSmartThreadPool.QueueWorkItem(callback, state, workItemPriority);
         }
 
         /// <summary> 
@@ -246,8 +251,8 @@ namespace YouBook
         /// <param name="state">The state object, multi arguments</param> 
         public void QueueWorkItem(WorkItemInfo workItemInfo, WorkItemCallback callback, object state)
         {
-            IWorkItemResult result = theSmartThreadPool.QueueWorkItem(workItemInfo, callback, state);
             increaseWorkCount(Enum_Thread_Count.allCount);
+            IWorkItemResult result = theSmartThreadPool.QueueWorkItem(workItemInfo, callback, state);
         }
 
         /// <summary> 
@@ -265,8 +270,8 @@ namespace YouBook
             object state,
             PostExecuteWorkItemCallback postExecuteWorkItemCallback)
         {
-            IWorkItemResult result = theSmartThreadPool.QueueWorkItem(callback, state, postExecuteWorkItemCallback);
             increaseWorkCount(Enum_Thread_Count.allCount);
+            IWorkItemResult result = theSmartThreadPool.QueueWorkItem(callback, state, postExecuteWorkItemCallback);
         }
 
         /// <summary> 
@@ -285,8 +290,8 @@ namespace YouBook
             PostExecuteWorkItemCallback postExecuteWorkItemCallback,
             WorkItemPriority workItemPriority)
         {
-            IWorkItemResult result = theSmartThreadPool.QueueWorkItem(callback, state, postExecuteWorkItemCallback, workItemPriority);
             increaseWorkCount(Enum_Thread_Count.allCount);
+            IWorkItemResult result = theSmartThreadPool.QueueWorkItem(callback, state, postExecuteWorkItemCallback, workItemPriority);
         }
         /// <summary> 
         /// Queue a work item to the thread pool. 
@@ -304,8 +309,8 @@ namespace YouBook
             PostExecuteWorkItemCallback postExecuteWorkItemCallback,
             CallToPostExecute callToPostExecute)
         {
-            IWorkItemResult result = theSmartThreadPool.QueueWorkItem(callback, state, postExecuteWorkItemCallback, callToPostExecute);
             increaseWorkCount(Enum_Thread_Count.allCount);
+            IWorkItemResult result = theSmartThreadPool.QueueWorkItem(callback, state, postExecuteWorkItemCallback, callToPostExecute);
         }
         /// <summary> 
         /// Queue a work item to the thread pool. 
@@ -324,8 +329,8 @@ namespace YouBook
             CallToPostExecute callToPostExecute,
             WorkItemPriority workItemPriority)
         {
-            IWorkItemResult result = theSmartThreadPool.QueueWorkItem(callback, state, postExecuteWorkItemCallback, callToPostExecute, workItemPriority);
             increaseWorkCount(Enum_Thread_Count.allCount);
+            IWorkItemResult result = theSmartThreadPool.QueueWorkItem(callback, state, postExecuteWorkItemCallback, callToPostExecute, workItemPriority);
         }
 
         /// <summary> 
@@ -335,8 +340,8 @@ namespace YouBook
         /// <param name="callback">Action not return value</param> 
         public void QueueWorkItem(Amib.Threading.Action action)
         {
-            IWorkItemResult result = theSmartThreadPool.QueueWorkItem(action);
             increaseWorkCount(Enum_Thread_Count.allCount);
+            IWorkItemResult result = theSmartThreadPool.QueueWorkItem(action);
         }
 
         /// <summary>
@@ -345,8 +350,8 @@ namespace YouBook
         /// <param name="action"></param>
         public void QueueWorkItem<T>(System.Action<T> action, T arg)
         {
-            IWorkItemResult result = theSmartThreadPool.QueueWorkItem<T>(action, arg);
             increaseWorkCount(Enum_Thread_Count.allCount);
+            IWorkItemResult result = theSmartThreadPool.QueueWorkItem<T>(action, arg);
         }
         /// <summary>
         /// QueueWorkItem
@@ -354,8 +359,8 @@ namespace YouBook
         /// <param name="action"></param>
         public void QueueWorkItem<T1, T2>(Amib.Threading.Action<T1, T2> action, T1 arg1, T2 arg2)
         {
-            IWorkItemResult result = theSmartThreadPool.QueueWorkItem<T1, T2>(action, arg1, arg2);
             increaseWorkCount(Enum_Thread_Count.allCount);
+            IWorkItemResult result = theSmartThreadPool.QueueWorkItem<T1, T2>(action, arg1, arg2);
         }
 
         /// <summary>
@@ -364,8 +369,8 @@ namespace YouBook
         /// <param name="action"></param>
         public void QueueWorkItem<T1, T2, T3>(Amib.Threading.Action<T1, T2, T3> action, T1 arg1, T2 arg2, T3 arg3)
         {
-            IWorkItemResult result = theSmartThreadPool.QueueWorkItem<T1, T2, T3>(action, arg1, arg2, arg3);
             increaseWorkCount(Enum_Thread_Count.allCount);
+            IWorkItemResult result = theSmartThreadPool.QueueWorkItem<T1, T2, T3>(action, arg1, arg2, arg3);
         }
 
         /// <summary>
@@ -374,8 +379,8 @@ namespace YouBook
         /// <param name="action"></param>
         public void QueueWorkItem<T1, T2, T3, T4>(Amib.Threading.Action<T1, T2, T3, T4> action, T1 arg1, T2 arg2, T3 arg3, T4 arg4)
         {
-            IWorkItemResult result = theSmartThreadPool.QueueWorkItem<T1, T2, T3, T4>(action, arg1, arg2, arg3, arg4);
             increaseWorkCount(Enum_Thread_Count.allCount);
+            IWorkItemResult result = theSmartThreadPool.QueueWorkItem<T1, T2, T3, T4>(action, arg1, arg2, arg3, arg4);
         }
 
         /// <summary>
@@ -384,8 +389,8 @@ namespace YouBook
         /// <param name="action">回傳值</param>
         public IWorkItemResult<TResult> QueueWorkItem<TResult>(Amib.Threading.Func<TResult> func)
         {
-            IWorkItemResult<TResult> result = theSmartThreadPool.QueueWorkItem<TResult>(func);
             increaseWorkCount(Enum_Thread_Count.allCount);
+            IWorkItemResult<TResult> result = theSmartThreadPool.QueueWorkItem<TResult>(func);
             return result;
         }
 
@@ -395,8 +400,8 @@ namespace YouBook
         /// <param name="action">回傳值</param>
         public IWorkItemResult<TResult> QueueWorkItem<T, TResult>(Amib.Threading.Func<T, TResult> func, T arg)
         {
-            IWorkItemResult<TResult> result = theSmartThreadPool.QueueWorkItem<T, TResult>(func, arg);
             increaseWorkCount(Enum_Thread_Count.allCount);
+            IWorkItemResult<TResult> result = theSmartThreadPool.QueueWorkItem<T, TResult>(func, arg);
             return result;
         }
 
@@ -406,8 +411,8 @@ namespace YouBook
         /// <param name="action">回傳值</param>
         public IWorkItemResult<TResult> QueueWorkItem<T1, T2, TResult>(Amib.Threading.Func<T1, T2, TResult> func, T1 arg1, T2 arg2)
         {
-            IWorkItemResult<TResult> result = theSmartThreadPool.QueueWorkItem<T1, T2, TResult>(func, arg1, arg2);
             increaseWorkCount(Enum_Thread_Count.allCount);
+            IWorkItemResult<TResult> result = theSmartThreadPool.QueueWorkItem<T1, T2, TResult>(func, arg1, arg2);
             return result;
         }
 
@@ -417,8 +422,8 @@ namespace YouBook
         /// <param name="action">回傳值</param>
         public IWorkItemResult<TResult> QueueWorkItem<T1, T2, T3, TResult>(Amib.Threading.Func<T1, T2, T3, TResult> func, T1 arg1, T2 arg2, T3 arg3)
         {
-            IWorkItemResult<TResult> result = theSmartThreadPool.QueueWorkItem<T1, T2, T3, TResult>(func, arg1, arg2, arg3);
             increaseWorkCount(Enum_Thread_Count.allCount);
+            IWorkItemResult<TResult> result = theSmartThreadPool.QueueWorkItem<T1, T2, T3, TResult>(func, arg1, arg2, arg3);
             return result;
         }
 
@@ -428,8 +433,8 @@ namespace YouBook
         /// <param name="action">回傳值</param>
         public IWorkItemResult<TResult> QueueWorkItem<T1, T2, T3, T4, TResult>(Amib.Threading.Func<T1, T2, T3, T4, TResult> func, T1 arg1, T2 arg2, T3 arg3, T4 arg4)
         {
-            IWorkItemResult<TResult> result = theSmartThreadPool.QueueWorkItem<T1, T2, T3, T4, TResult>(func, arg1, arg2, arg3, arg4);
             increaseWorkCount(Enum_Thread_Count.allCount);
+            IWorkItemResult<TResult> result = theSmartThreadPool.QueueWorkItem<T1, T2, T3, T4, TResult>(func, arg1, arg2, arg3, arg4);
             return result;
         }
         #endregion
@@ -479,8 +484,18 @@ namespace YouBook
         /// <param name="result"></param>
         private void PostExecute(IWorkItemResult result)
         {
-            // 計算 finished count
-            this.increaseWorkCount(Enum_Thread_Count.finishedCount);
+            bool isLast;
+            lock (countLock)
+            {
+                // 計算 finished count
+                this.increaseWorkCount(Enum_Thread_Count.finishedCount);
+                // 判斷是不是最後一個工作項目，是的話計數歸零
+                isLast = joinWorkItemCount == finishedWorkItemCount;
+                if (isLast)
+                {
+                    this.clearWorkCount(Enum_Thread_Count.both);
+                }
+            }
 
             Exception exError = null;
             result.GetResult(out exError);
@@ -507,9 +522,8 @@ namespace YouBook
             }
 
             // 判斷是不是最後一個工作項目
-            if (joinWorkItemCount == finishedWorkItemCount)
+            if (isLast)
             {
-                this.clearWorkCount(Enum_Thread_Count.both);
                 // 如果是，就回傳最後執行
                 // 這時表示所有的工作項目都完成了
                 if (null != this.AllTaskFinishedCallback)

@@ -277,6 +277,7 @@ namespace YouBook
         public void setSelectMenu(int index)
         {
             if (Utils.app_is_exit) return;
+            m_select = index;
             this.sortByHot.Image = null;
             this.sortByUpdate.Image = null;
             this.sortByV.Image = null;

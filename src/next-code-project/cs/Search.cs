@@ -62,7 +62,7 @@ namespace YouBook
                 int total = Workers.GetCount(Enum_Thread_Count.allCount) + 1;
                 int finish = Workers.GetCount(Enum_Thread_Count.finishedCount) + 1;
                 int progress = total > 1 ? 100 * finish / total : 0;
-                Utils.setBar(true, "共" + realPageCount + "了", true, progress);
+                Utils.setBar(true, "共" + total + "了", true, progress);
             }
             string url = String.Format(Utils.url_book_search, keywords, pageno);
             searchResult res = Utils.getJson<searchResult>(url);

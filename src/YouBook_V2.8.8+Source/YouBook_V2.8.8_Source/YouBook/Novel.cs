@@ -23,6 +23,9 @@ namespace YouBook
 
         private List<IWorkItemResult<DownResult>> workitems;
 
+        // 各书 book.db 的读写共用此锁
+        private static readonly object locker = new object();
+
         public Novel(string md)
         {
             this.md = "";
@@ -35,6 +38,10 @@ namespace YouBook
 
             BookInfo bookinfo = Utils.getJson<BookInfo>(url);
 
+            if (bookinfo == null || bookinfo.chapter == null)
+            {
+                return bookinfo;
+            }
             List<Chapter> chapters = bookinfo.chapter;
             for (int i = 0; i < chapters.Count; i++)
             {
@@ -60,7 +67,7 @@ namespace YouBook
             string url = String.Format(Utils.url_book_update, info.book.BookMd5, chapters[0].name, chapters[0].cmd, chapters[1].name, chapters[1].cmd, chapters[2].name, chapters[2].cmd);
 
             bookinfo_update = Utils.getJson<BookInfo>(url);
-            if (bookinfo_update.update == Utils.update_more)
+            if (bookinfo_update != null && bookinfo_update.update == Utils.update_more)
             {
                 int count = info.chapter.Count;
                 for (int i = 0; i < bookinfo_update.chapter.Count; i++)
@@ -120,7 +127,7 @@ namespace YouBook
             InvokeHelper.Invoke(Utils.form_main.formBooks, "loadBooks", null);
             if (count <= 0)
             {
-                Utils.setBar(true, Resources.status_add_nonew + bookinfo.book.book + " ...", false);
+                Utils.setBar(true, Resources.status_add_nonew + (bookinfo != null && bookinfo.book != null ? bookinfo.book.book : md) + " ...", false);
             }
             else
             {
@@ -179,6 +186,7 @@ namespace YouBook
                     pic = Resources.cover;
                 }
                 pic.Save(facefile);
+                pic.Dispose();
             }
         }
 
@@ -190,7 +198,11 @@ namespace YouBook
             BookInfo rtn_info = new BookInfo();
             if (Dbfile.Exists)
             {
-                string GZipStr = Utils.UnGZip(File.ReadAllText(dbfile, Encoding.UTF8));
+                string GZipStr;
+                lock (locker)
+                {
+                    GZipStr = Utils.UnGZip(File.ReadAllText(dbfile, Encoding.UTF8));
+                }
                 rtn_info = JsonConvert.DeserializeObject<BookInfo>(GZipStr);
             }
             return rtn_info;
@@ -205,7 +217,7 @@ namespace YouBook
             }
             string dbfile = String.Format(Utils.Path_book_db, info.book.BookKey);
             string str = Utils.GZip(JsonConvert.SerializeObject(info));
-            lock (str)
+            lock (locker)
             {
                 File.WriteAllText(dbfile, str, Encoding.UTF8);
             }
@@ -218,7 +230,7 @@ namespace YouBook
             {
                 saveBookInfo(d.info);
                 int c_count = d.chapters.Count;
-                Interlocked.Exchange(ref down_completed_num, down_completed_num + c_count);
+                Interlocked.Add(ref down_completed_num, c_count);
                 int percent = (100 * down_completed_num / down_total_num);
                 Utils.setBar(true, Resources.status_progress_num + d.info.book.book + " ... ", true, percent);
             }
@@ -392,7 +404,7 @@ namespace YouBook
                             }
                             else
                             {
-                                if (o2 > 0)
+                                if (o2 > 0 && i + 1 < list.Count && (list[i + 1].offset - b.offset) == 1)
                                 {
                                     ls.Add(b);
                                     direction = Enum_Direction.next;

@@ -124,7 +124,7 @@ namespace YouBook
 
             for (int i = 48; i < 58; i++)
             {
-                list.Add(new MyKey(i.ToString(), i));
+                list.Add(new MyKey((i - 48).ToString(), i));
             }
 
             for (int i = (int)Keys.F1; i < (int)Keys.F12 + 1; i++)
