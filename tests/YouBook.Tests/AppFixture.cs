@@ -115,7 +115,7 @@ namespace YouBook.Tests
             JArray list = new JArray();
             for (int i = 1; i <= chapters; i++)
             {
-                list.Add(new JObject { ["name"] = "第" + i + "节", ["cmd"] = md + i, ["url"] = md + i + ".html", ["text"] = name + "的第" + i + "节。" });
+                list.Add(new JObject { ["name"] = "第" + i + "节", ["cmd"] = md + i, ["url"] = md + i + ".html", ["text"] = name + "的第" + i + "页。" });
             }
             EditSite(books => books.Add(new JObject { ["id"] = md, ["BookMd5"] = md, ["book"] = name, ["author"] = "林雨", ["type"] = type, ["status"] = "done", ["desc"] = name, ["site"] = "云阅书城", ["chapters"] = list }));
         }

@@ -1,7 +1,11 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using LayeredSkin.Controls;
+using LayeredSkin.DirectUI;
 using Newtonsoft.Json;
 using Xunit;
 
@@ -52,6 +56,52 @@ namespace YouBook.Tests
             Assert.Equal(own, novel.loadChapterContent(novel.getBkey(), chapter.offset.ToString()));
         }
 
+        [Fact]
+        public void TheReaderOpensWhenTheSavedThemeIsAColour()
+        {
+            IniCfg cfg = Utils.loadCfg();
+            string theme = cfg.Theme;
+            try
+            {
+                cfg.Theme = "CCE8CF";
+                Utils.saveCfg(cfg);
+                fx.OnUi(() =>
+                {
+                    using (FormReader reader = new FormReader())
+                    {
+                        Assert.Equal(Color.FromArgb(0xFF, 0xFF, 0xFF).ToArgb(), reader.BackColor.ToArgb());
+                    }
+                });
+            }
+            finally
+            {
+                cfg.Theme = theme;
+                Utils.saveCfg(cfg);
+            }
+        }
+
+        [Fact]
+        public void ReadFromTheSearchListShowsItsNoticeThenHidesIt()
+        {
+            const string md = "f67d26b54f648d48";
+            fx.Shelve(md);
+            fx.Search("山城夜话");
+            try
+            {
+                fx.OnUi(() =>
+                {
+                    DuiBaseControl card = AppFixture.Field<LayeredListBox>(fx.Main.formSearch, "listBox1").Items.Cast<DuiBaseControl>().First(c => ((Book)c.Tag).BookMd5 == md);
+                    typeof(FormSearch).GetMethod("btnRead_MouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fx.Main.formSearch, new object[] { card.Controls[6], null });
+                });
+                Assert.True(fx.OnUi(() => fx.Main.actForm.Visible));
+                AppFixture.WaitFor(() => !fx.OnUi(() => fx.Main.actForm.Visible), 5);
+            }
+            finally
+            {
+                fx.OnUi(() => fx.Main.tabSelect(Enum_tabs.search));
+            }
+        }
+
         private void LoadAutoUpdate()
         {
             typeof(FormMain).GetMethod("LoadAutoUpdate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fx.Main, null);
@@ -66,6 +116,8 @@ namespace YouBook.Tests
                 {
                     Setting setting = new Setting();
                     setting.Show();
+                    AppFixture.Field<ComboBox>(setting, "skinComboBoxKey").SelectedValue = (int)Keys.D5;
+                    Assert.Matches("(^|\\+)5$", AppFixture.Field<Control>(setting, "labModifier").Text);
                     AppFixture.Field<CheckBox>(setting, "skinCheckBoxEnableKey").Checked = true;
                     AppFixture.Field<CheckBox>(setting, "skinCheckBoxCtrl").Checked = true;
                     AppFixture.Field<CheckBox>(setting, "skinCheckBoxShift").Checked = true;

@@ -1,6 +1,8 @@
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
+using CCWin.SkinControl;
 using LayeredSkin.Controls;
 using LayeredSkin.DirectUI;
 using Newtonsoft.Json.Linq;
@@ -125,6 +127,42 @@ namespace YouBook.Tests
             Assert.Equal(fx.SiteBook(md).chapter.Select(c => c.name), novel.loadBookInfo().chapter.Select(c => c.name));
             Assert.Equal(fx.Fetch("chapter/" + md + "?url=" + md + "3.html"), novel.loadChapterContent(novel.getBkey(), "3"));
             Assert.False(File.Exists(Path.Combine(Utils.Path_books, "book.db")));
+        }
+
+        [Fact]
+        public void UpdateFetchesChaptersMissingInMidBookEachInItsPlace()
+        {
+            const string md = "e5e5e5e5e5e5e5e5";
+            fx.AddSiteBook(md, "十节长卷", "历史", 10);
+            fx.Shelve(md);
+            Novel novel = new Novel(md);
+            BookInfo info = novel.loadBookInfo();
+            foreach (int offset in new[] { 5, 8 })
+            {
+                info.chapter[offset - 1].down = 0;
+                File.Delete(string.Format(Utils.Path_chapter, novel.getBkey(), offset));
+            }
+            novel.saveBookInfo(info);
+
+            BookList.Add(md, false);
+            fx.WaitForShelf();
+
+            AssertChaptersAsOnTheSite(md);
+        }
+
+        [Fact]
+        public void ADownloadTheSiteCannotAnswerEndsQuietlyAndCanBeRetried()
+        {
+            const string md = "e6e6e6e6e6e6e6e6";
+            BookList.Add(md, true);
+            fx.WaitForShelf();
+            Assert.False(BookList.isExists(md));
+            Assert.Contains(md, fx.OnUi(() => AppFixture.Field<Control>(fx.Main, "lblStatus").Text));
+            Assert.False(fx.OnUi(() => AppFixture.Field<SkinAnimatorImg>(fx.Main.formBooks, "updateBtn").AnimatorStart));
+
+            fx.AddSiteBook(md, "迟来的书", "玄幻", 2);
+            fx.Shelve(md);
+            AssertChaptersAsOnTheSite(md);
         }
 
         [Fact]
