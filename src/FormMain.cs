@@ -222,7 +222,7 @@ namespace YouBook
 
 		public void showChapterMessage(string msg, Point juedui, Size read_size)
 		{
-			actForm.setTxt(StringHolder.StringTable.GetString(7762), StringHolder.StringTable.GetString(7770));
+			actForm.setTxt(StringHolder.StringTable.GetString(7762), msg);
 			actForm.loading.Visible = true;
 			base.Enabled = false;
 			Size size = actForm.Size;

@@ -22,6 +22,9 @@ namespace YouBook
         private CCWin.SkinControl.SkinPanel rightPanel;
         private LayeredSkin.Controls.LayeredListBox lstBooks;
         private CCWin.SkinControl.SkinAnimatorImg updateBtn;
+        // 类别总数在悬停、选中时切换的两种字体，建一次后共用
+        private static readonly Font totalFont = new System.Drawing.Font("微软雅黑", 9.5F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+        private static readonly Font totalFontBold = new System.Drawing.Font("微软雅黑", 9.5F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
         private CCWin.SkinControl.SkinButton addBookBtn;
         private LayeredSkin.Controls.LayeredLabel shelfLabel;
         private CCWin.SkinControl.SkinButton btnEmpty;
@@ -379,7 +382,7 @@ namespace YouBook
                     if (typePic == null)
                     {
                         typeLabel.ForeColor = Color.FromArgb(40, 97, 168);
-                        labelTotal.Font = new System.Drawing.Font("微软雅黑", 9.5F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
+                        labelTotal.Font = totalFontBold;
                         loadSubList(labelExtra.Text, true);
                     }
                     if (expanderBtn == null)
@@ -401,7 +404,7 @@ namespace YouBook
                     if (typePic == null)
                     {
                         typeLabel.ForeColor = Color.FromArgb(51, 51, 51);
-                        labelTotal.Font = new System.Drawing.Font("微软雅黑", 9.5F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+                        labelTotal.Font = totalFont;
                     }
                     if (expanderBtn == null)
                     {
@@ -544,7 +547,7 @@ namespace YouBook
                     if (typePic == null)
                     {
                         typeLabel.ForeColor = Color.FromArgb(51, 51, 51);
-                        labelTotal.Font = new System.Drawing.Font("微软雅黑", 9.5F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+                        labelTotal.Font = totalFont;
                     }
                     if (expanderBtn == null)
                     {
@@ -581,7 +584,7 @@ namespace YouBook
                     if (typePic == null)
                     {
                         typeLabel.ForeColor = Color.FromArgb(40, 97, 168);
-                        labelTotal.Font = new System.Drawing.Font("微软雅黑", 9.5F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
+                        labelTotal.Font = totalFontBold;
                     }
                     if (expanderBtn == null)
                     {
