@@ -1,5 +1,5 @@
 // Stand-in for the ConfigurationPattern library, written only from this project's calls
-// (src/YouBook/Cfg/IniCfg.cs, src/CSharp/Utils.cs). Not the original code.
+// (src/IniCfg.cs, src/Utils.cs). Not the original code.
 
 using System;
 using System.Collections.Generic;

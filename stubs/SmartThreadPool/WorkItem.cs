@@ -1,5 +1,5 @@
 // Stand-in for the SmartThreadPool library (Amib.Threading), written only from this project's calls
-// (src/YouBook/Collection/ThreadHelp.cs, Novel.cs). Not the original code.
+// (src/ThreadHelp.cs, Novel.cs). Not the original code.
 
 using System;
 using System.Diagnostics;

@@ -1,5 +1,5 @@
 // Stand-in for the SmartThreadPool library (Amib.Threading), written only from this project's calls
-// (src/YouBook/Collection/ThreadHelp.cs). Not the original code.
+// (src/ThreadHelp.cs). Not the original code.
 
 namespace Amib.Threading
 {
