@@ -74,7 +74,7 @@ namespace AssemblyResolution
 					byte[] bytes = Encoding.Unicode.GetBytes(GetShortName(args.Name.Trim()));
 					byte[] data = mD5.ComputeHash(bytes);
                     
-					string name = StringHolder.StringTable.tnWN2yrcP5(14412) + Convert.ToBase64String(data);
+					string name = StringHolder.StringTable.GetString(14412) + Convert.ToBase64String(data);
                     
 					Stream manifestResourceStream = typeof(AssemblyResolver).Assembly.GetManifestResourceStream(name);
 					if (manifestResourceStream != null)

@@ -69,11 +69,11 @@ namespace YouBook
 			this.webBrowser.DocumentStream = documentStream;
 			this.webBrowser.ObjectForScripting = this;
 
-			 this.btnFrame.Tag = StringHolder.StringTable.Get(4214);
+			 this.btnFrame.Tag = StringHolder.StringTable.GetString(4214);
 			this.btnFrame.DownBack = Resources.Frame_Show_2;
 			this.btnFrame.MouseBack = Resources.Frame_Show_2;
 			this.btnFrame.NormlBack = Resources.Frame_Show_1;
-			this.toolTip.SetToolTip(btnFrame, StringHolder.StringTable.Get(4226));
+			this.toolTip.SetToolTip(btnFrame, StringHolder.StringTable.GetString(4226));
 
 			IniCfg iniCfg = Utils.loadCfg();
 			int num = 0;
@@ -129,9 +129,9 @@ namespace YouBook
 						book = this.bookInfo.book;
 						list.Add(book);
 					}
-					this.webBrowser.Document.InvokeScript(StringHolder.StringTable.Get(4256));
+					this.webBrowser.Document.InvokeScript(StringHolder.StringTable.GetString(4256));
 					string bkey = this.novel.getBkey();
-					string scriptArguments = StringHolder.StringTable.Get(4270);
+					string scriptArguments = StringHolder.StringTable.GetString(4270);
 					object scriptName = ch.name;
 					bool flag2 = this.currentChapter.down > 0L;
 					if (flag2)
@@ -198,7 +198,7 @@ namespace YouBook
 		{
 			this.ResizeBrowser();
 			this.ApplyStyle();
-			this.webBrowser.Document.InvokeScript(StringHolder.StringTable.Get(4284), this.scriptArgs);
+			this.webBrowser.Document.InvokeScript(StringHolder.StringTable.GetString(4284), this.scriptArgs);
 			this.webBrowser.Focus();
 		}
 
@@ -208,18 +208,18 @@ namespace YouBook
 			 string arg = string.Concat(new string[]
 			 {
 				iniCfg.Theme,
-				StringHolder.StringTable.Get(4310),
+				StringHolder.StringTable.GetString(4310),
 				iniCfg.Fontfamily,
-				StringHolder.StringTable.Get(4316),
+				StringHolder.StringTable.GetString(4316),
 				iniCfg.Fontsize,
-				StringHolder.StringTable.Get(4322),
+				StringHolder.StringTable.GetString(4322),
 				iniCfg.Lineheight
 			 });
 			 object[] args = new object[]
 			 {
 				arg
 			 };
-			 this.webBrowser.Document.InvokeScript(StringHolder.StringTable.Get(4328), args);
+			 this.webBrowser.Document.InvokeScript(StringHolder.StringTable.GetString(4328), args);
 		}
 
 		 private void ResizeBrowser()
@@ -261,20 +261,20 @@ namespace YouBook
 				{
 					num
 				};
-				this.webBrowser.Document.InvokeScript(StringHolder.StringTable.Get(4352), args);
+				this.webBrowser.Document.InvokeScript(StringHolder.StringTable.GetString(4352), args);
 				this.webBrowser.Focus();
-				this.webBrowser.Document.InvokeScript(StringHolder.StringTable.Get(4372));
+				this.webBrowser.Document.InvokeScript(StringHolder.StringTable.GetString(4372));
 			 }
 		}
 
 		private void UpdateMenuMarks()
 		{
-			 this.menuTheme0.Text = this.menuTheme0.Text.Replace(StringHolder.StringTable.Get(4386), "");
-			 this.menuTheme1.Text = this.menuTheme1.Text.Replace(StringHolder.StringTable.Get(4392), "");
-			 this.menuTheme2.Text = this.menuTheme2.Text.Replace(StringHolder.StringTable.Get(4398), "");
-			 this.menuTheme3.Text = this.menuTheme3.Text.Replace(StringHolder.StringTable.Get(4404), "");
-			 this.menuTheme4.Text = this.menuTheme4.Text.Replace(StringHolder.StringTable.Get(4410), "");
-			 this.menuTheme5.Text = this.menuTheme5.Text.Replace(StringHolder.StringTable.Get(4416), "");
+			 this.menuTheme0.Text = this.menuTheme0.Text.Replace(StringHolder.StringTable.GetString(4386), "");
+			 this.menuTheme1.Text = this.menuTheme1.Text.Replace(StringHolder.StringTable.GetString(4392), "");
+			 this.menuTheme2.Text = this.menuTheme2.Text.Replace(StringHolder.StringTable.GetString(4398), "");
+			 this.menuTheme3.Text = this.menuTheme3.Text.Replace(StringHolder.StringTable.GetString(4404), "");
+			 this.menuTheme4.Text = this.menuTheme4.Text.Replace(StringHolder.StringTable.GetString(4410), "");
+			 this.menuTheme5.Text = this.menuTheme5.Text.Replace(StringHolder.StringTable.GetString(4416), "");
 			 IniCfg iniCfg = Utils.loadCfg();
 			 string theme = iniCfg.Theme;
 			 if (theme != null)
@@ -283,12 +283,12 @@ namespace YouBook
 				if (NameIndex.NameIndex2 == null)
 				{
 				   Dictionary<string, int> dictionary = new Dictionary<string, int>(6);
-				   dictionary.Add(StringHolder.StringTable.Get(4422), 0);
-				   dictionary.Add(StringHolder.StringTable.Get(4428), 1);
-				   dictionary.Add(StringHolder.StringTable.Get(4434), 2);
-				   dictionary.Add(StringHolder.StringTable.Get(4440), 3);
-				   dictionary.Add(StringHolder.StringTable.Get(4446), 4);
-				   dictionary.Add(StringHolder.StringTable.Get(4452), 5);
+				   dictionary.Add(StringHolder.StringTable.GetString(4422), 0);
+				   dictionary.Add(StringHolder.StringTable.GetString(4428), 1);
+				   dictionary.Add(StringHolder.StringTable.GetString(4434), 2);
+				   dictionary.Add(StringHolder.StringTable.GetString(4440), 3);
+				   dictionary.Add(StringHolder.StringTable.GetString(4446), 4);
+				   dictionary.Add(StringHolder.StringTable.GetString(4452), 5);
 				   NameIndex.NameIndex2 = dictionary;
 				}
 				bool flag = NameIndex.NameIndex2.TryGetValue(theme, out num);
@@ -297,55 +297,55 @@ namespace YouBook
 				   switch (num)
 				   {
 				   case 0:
-					  this.menuTheme0.Text += StringHolder.StringTable.Get(4458);
+					  this.menuTheme0.Text += StringHolder.StringTable.GetString(4458);
 					  break;
 				   case 1:
-					  this.menuTheme1.Text += StringHolder.StringTable.Get(4464);
+					  this.menuTheme1.Text += StringHolder.StringTable.GetString(4464);
 					  break;
 				   case 2:
-					  this.menuTheme2.Text += StringHolder.StringTable.Get(4470);
+					  this.menuTheme2.Text += StringHolder.StringTable.GetString(4470);
 					  break;
 				   case 3:
-					  this.menuTheme3.Text += StringHolder.StringTable.Get(4476);
+					  this.menuTheme3.Text += StringHolder.StringTable.GetString(4476);
 					  break;
 				   case 4:
-					  this.menuTheme4.Text += StringHolder.StringTable.Get(4482);
+					  this.menuTheme4.Text += StringHolder.StringTable.GetString(4482);
 					  break;
 				   case 5:
-					  this.menuTheme5.Text += StringHolder.StringTable.Get(4488);
+					  this.menuTheme5.Text += StringHolder.StringTable.GetString(4488);
 					  break;
 				   }
 				}
 			 }
-			 this.menuFont0.Text = this.menuFont0.Text.Replace(StringHolder.StringTable.Get(4494), "");
-			 this.menuFont1.Text = this.menuFont1.Text.Replace(StringHolder.StringTable.Get(4500), "");
-			 this.menuFont2.Text = this.menuFont2.Text.Replace(StringHolder.StringTable.Get(4506), "");
-			 this.menuFont3.Text = this.menuFont3.Text.Replace(StringHolder.StringTable.Get(4512), "");
+			 this.menuFont0.Text = this.menuFont0.Text.Replace(StringHolder.StringTable.GetString(4494), "");
+			 this.menuFont1.Text = this.menuFont1.Text.Replace(StringHolder.StringTable.GetString(4500), "");
+			 this.menuFont2.Text = this.menuFont2.Text.Replace(StringHolder.StringTable.GetString(4506), "");
+			 this.menuFont3.Text = this.menuFont3.Text.Replace(StringHolder.StringTable.GetString(4512), "");
 			 theme = iniCfg.Fontfamily;
 			if (theme != null)
 			{
-			   if (theme == StringHolder.StringTable.Get(4518))
+			   if (theme == StringHolder.StringTable.GetString(4518))
 			   {
-				  this.menuFont0.Text += StringHolder.StringTable.Get(4554);
+				  this.menuFont0.Text += StringHolder.StringTable.GetString(4554);
 				  return;
 			   }
-			   if (!(theme == StringHolder.StringTable.Get(4526)))
+			   if (!(theme == StringHolder.StringTable.GetString(4526)))
 			   {
-				  if (!(theme == StringHolder.StringTable.Get(4534)))
+				  if (!(theme == StringHolder.StringTable.GetString(4534)))
 				  {
-					 if (theme == StringHolder.StringTable.Get(4546))
+					 if (theme == StringHolder.StringTable.GetString(4546))
 					 {
-						this.menuFont3.Text += StringHolder.StringTable.Get(4572);
+						this.menuFont3.Text += StringHolder.StringTable.GetString(4572);
 					 }
 
 					 return;
 				  }
 
-				  this.menuFont2.Text += StringHolder.StringTable.Get(4566);
+				  this.menuFont2.Text += StringHolder.StringTable.GetString(4566);
 				  return;
 			   }
 
-			   this.menuFont1.Text += StringHolder.StringTable.Get(4560);
+			   this.menuFont1.Text += StringHolder.StringTable.GetString(4560);
 			}
 		}
 
@@ -378,22 +378,22 @@ namespace YouBook
 		 public void gotopage(string i)
 		{
 			 BookInfo info = this.novel.loadBookInfo();
-			 if (i == StringHolder.StringTable.Get(4578))
+			 if (i == StringHolder.StringTable.GetString(4578))
 			 {
 				 if (this.currentChapter.offset == 1)
 				 {
-					Utils.form_main.showMessage(StringHolder.StringTable.Get(4584));
+					Utils.form_main.showMessage(StringHolder.StringTable.GetString(4584));
 				 }
 				 else
 				 {
 					this.loadChapter(info.chapter[this.currentChapter.offset - 2], info.book.BookMd5);
 				 }
 			 }
-			 else if (i == StringHolder.StringTable.Get(4604))
+			 else if (i == StringHolder.StringTable.GetString(4604))
 			 {
 				 if (this.currentChapter.offset == info.book.chapterNum)
 				 {
-					Utils.form_main.showMessage(StringHolder.StringTable.Get(4610));
+					Utils.form_main.showMessage(StringHolder.StringTable.GetString(4610));
 					BookList.Add(info.book.BookMd5, false);
 				 }
 				 else
@@ -423,39 +423,39 @@ namespace YouBook
 				switch (c.KeyCode)
 				{
 				case Keys.Left:
-					this.gotopage(StringHolder.StringTable.Get(4632));
+					this.gotopage(StringHolder.StringTable.GetString(4632));
 					break;
 				case Keys.Escape:
-					this.btnFrame.Tag = StringHolder.StringTable.Get(4638);
+					this.btnFrame.Tag = StringHolder.StringTable.GetString(4638);
 					this.btnFrame.DownBack = Resources.Frame_Show_2;
 					this.btnFrame.MouseBack = Resources.Frame_Show_2;
 					this.btnFrame.NormlBack = Resources.Frame_Show_1;
-					this.toolTip.SetToolTip(btnFrame, StringHolder.StringTable.Get(4650));
+					this.toolTip.SetToolTip(btnFrame, StringHolder.StringTable.GetString(4650));
 					Utils.form_main.formBooks.userChapter1.formReader1.Visible = false;
 					Utils.form_main.formBooks.leftPanel.Visible = true;
 					Utils.form_main.formBooks.userChapter1.pnl_l.Visible = true;
 					Utils.form_main.formBooks.userChapter1.formReader1.Visible = true;
 					break;
 				case Keys.Right:
-					this.gotopage(StringHolder.StringTable.Get(4680));
+					this.gotopage(StringHolder.StringTable.GetString(4680));
 					break;
 				}
 				switch (c.KeyValue)
 				{
 				case 107:
 				case 187:
-					this.fontDX(StringHolder.StringTable.Get(4686));
+					this.fontDX(StringHolder.StringTable.GetString(4686));
 					break;
 				case 109:
 				case 189:
-					this.fontDX(StringHolder.StringTable.Get(4692));
+					this.fontDX(StringHolder.StringTable.GetString(4692));
 					break;
 				case 122:
 					this.ToggleFrame();
 					break;
 				}
 			 }
-		   this.webBrowser.Document.InvokeScript(StringHolder.StringTable.Get(4698));
+		   this.webBrowser.Document.InvokeScript(StringHolder.StringTable.GetString(4698));
 		}
 
 		private void webBrowser_DocumentCompleted(object b, WebBrowserDocumentCompletedEventArgs c)
@@ -469,14 +469,14 @@ namespace YouBook
 
 		private void ToggleFrame()
 		{
-			 bool flag = this.btnFrame.Tag.ToString() == StringHolder.StringTable.Get(4712);
+			 bool flag = this.btnFrame.Tag.ToString() == StringHolder.StringTable.GetString(4712);
 			 if (flag)
 			 {
-				this.btnFrame.Tag = StringHolder.StringTable.Get(4724);
+				this.btnFrame.Tag = StringHolder.StringTable.GetString(4724);
 				this.btnFrame.DownBack = Resources.Frame_Hide_2;
 				this.btnFrame.MouseBack = Resources.Frame_Hide_2;
 				this.btnFrame.NormlBack = Resources.Frame_Hide_1;
-				this.toolTip.SetToolTip(btnFrame, StringHolder.StringTable.Get(4736));
+				this.toolTip.SetToolTip(btnFrame, StringHolder.StringTable.GetString(4736));
 				Utils.form_main.formBooks.userChapter1.formReader1.Visible = false;
 				Utils.form_main.formBooks.leftPanel.Visible = false;
 				Utils.form_main.formBooks.userChapter1.pnl_l.Visible = false;
@@ -484,14 +484,14 @@ namespace YouBook
 			 }
 			 else
 			 {
-				bool flag2 = this.btnFrame.Tag.ToString() == StringHolder.StringTable.Get(4768);
+				bool flag2 = this.btnFrame.Tag.ToString() == StringHolder.StringTable.GetString(4768);
 				if (flag2)
 				{
-				   this.btnFrame.Tag = StringHolder.StringTable.Get(4780);
+				   this.btnFrame.Tag = StringHolder.StringTable.GetString(4780);
 				   this.btnFrame.DownBack = Resources.Frame_Show_2;
 				   this.btnFrame.MouseBack = Resources.Frame_Show_2;
 				   this.btnFrame.NormlBack = Resources.Frame_Show_1;
-				   this.toolTip.SetToolTip(btnFrame, StringHolder.StringTable.Get(4792));
+				   this.toolTip.SetToolTip(btnFrame, StringHolder.StringTable.GetString(4792));
 				   Utils.form_main.formBooks.userChapter1.formReader1.Visible = false;
 				   Utils.form_main.formBooks.leftPanel.Visible = true;
 				   Utils.form_main.formBooks.userChapter1.pnl_l.Visible = true;
@@ -507,13 +507,13 @@ namespace YouBook
 
 		private void btnPrev_Click(object b, EventArgs c)
 		{
-			this.gotopage(StringHolder.StringTable.Get(4822));
+			this.gotopage(StringHolder.StringTable.GetString(4822));
 
 		}
 
 		private void btnNext_Click(object b, EventArgs c)
 		{
-			this.gotopage(StringHolder.StringTable.Get(4828));
+			this.gotopage(StringHolder.StringTable.GetString(4828));
 		}
 
 		private void btnTheme_Click(object b, EventArgs c)
@@ -524,7 +524,7 @@ namespace YouBook
 		private void menuTheme0_Click(object b, EventArgs c)
 		{
 			IniCfg iniCfg = Utils.loadCfg();
-			iniCfg.Theme = StringHolder.StringTable.Get(4834);
+			iniCfg.Theme = StringHolder.StringTable.GetString(4834);
 			Utils.saveCfg(iniCfg);
 			this.UpdateMenuMarks();
 			this.ApplyStyle();
@@ -533,7 +533,7 @@ namespace YouBook
 		private void menuTheme1_Click(object b, EventArgs c)
 		{
 			IniCfg iniCfg = Utils.loadCfg();
-			iniCfg.Theme = StringHolder.StringTable.Get(4840);
+			iniCfg.Theme = StringHolder.StringTable.GetString(4840);
 			Utils.saveCfg(iniCfg);
 			this.UpdateMenuMarks();
 			this.ApplyStyle();
@@ -542,7 +542,7 @@ namespace YouBook
 		private void menuTheme2_Click(object b, EventArgs c)
 		{
 			IniCfg iniCfg = Utils.loadCfg();
-			iniCfg.Theme = StringHolder.StringTable.Get(4846);
+			iniCfg.Theme = StringHolder.StringTable.GetString(4846);
 			Utils.saveCfg(iniCfg);
 			this.UpdateMenuMarks();
 			this.ApplyStyle();
@@ -551,7 +551,7 @@ namespace YouBook
 		private void menuTheme3_Click(object b, EventArgs c)
 		{
 			IniCfg iniCfg = Utils.loadCfg();
-			iniCfg.Theme = StringHolder.StringTable.Get(4852);
+			iniCfg.Theme = StringHolder.StringTable.GetString(4852);
 			Utils.saveCfg(iniCfg);
 			this.UpdateMenuMarks();
 			this.ApplyStyle();
@@ -560,7 +560,7 @@ namespace YouBook
 		private void menuTheme4_Click(object b, EventArgs c)
 		{
 			IniCfg iniCfg = Utils.loadCfg();
-			iniCfg.Theme = StringHolder.StringTable.Get(4858);
+			iniCfg.Theme = StringHolder.StringTable.GetString(4858);
 			Utils.saveCfg(iniCfg);
 			this.UpdateMenuMarks();
 			this.ApplyStyle();
@@ -569,7 +569,7 @@ namespace YouBook
 		private void menuTheme5_Click(object b, EventArgs c)
 		{
 			IniCfg iniCfg = Utils.loadCfg();
-			iniCfg.Theme = StringHolder.StringTable.Get(4864);
+			iniCfg.Theme = StringHolder.StringTable.GetString(4864);
 			Utils.saveCfg(iniCfg);
 			this.UpdateMenuMarks();
 			this.ApplyStyle();
@@ -579,7 +579,7 @@ namespace YouBook
 		{
 			 IniCfg iniCfg = Utils.loadCfg();
 			 int num = int.Parse(iniCfg.Fontsize);
-			 bool flag = dx == StringHolder.StringTable.Get(4870);
+			 bool flag = dx == StringHolder.StringTable.GetString(4870);
 			 if (flag)
 			 {
 				bool flag2 = num > 14;
@@ -590,7 +590,7 @@ namespace YouBook
 			 }
 			 else
 			 {
-				bool flag3 = dx == StringHolder.StringTable.Get(4876);
+				bool flag3 = dx == StringHolder.StringTable.GetString(4876);
 				if (flag3)
 				{
 				   bool flag4 = num < 30;
@@ -607,12 +607,12 @@ namespace YouBook
 
 		private void btnFontLarger_Click(object b, EventArgs c)
 		{
-			this.fontDX(StringHolder.StringTable.Get(4882));
+			this.fontDX(StringHolder.StringTable.GetString(4882));
 		}
 
 		private void btnFontSmaller_Click(object b, EventArgs c)
 		{
-			this.fontDX(StringHolder.StringTable.Get(4888));
+			this.fontDX(StringHolder.StringTable.GetString(4888));
 		}
 
 		private void btnFont_Click(object b, EventArgs c)
@@ -623,7 +623,7 @@ namespace YouBook
 		private void menuFont0_Click(object b, EventArgs c)
 		{
 			IniCfg iniCfg = Utils.loadCfg();
-			iniCfg.Fontfamily = StringHolder.StringTable.Get(4894);
+			iniCfg.Fontfamily = StringHolder.StringTable.GetString(4894);
 			Utils.saveCfg(iniCfg);
 			this.UpdateMenuMarks();
 			this.ApplyStyle();
@@ -632,7 +632,7 @@ namespace YouBook
 		private void menuFont1_Click(object b, EventArgs c)
 		{
 			IniCfg iniCfg = Utils.loadCfg();
-			iniCfg.Fontfamily = StringHolder.StringTable.Get(4902);
+			iniCfg.Fontfamily = StringHolder.StringTable.GetString(4902);
 			Utils.saveCfg(iniCfg);
 			this.UpdateMenuMarks();
 			this.ApplyStyle();
@@ -641,7 +641,7 @@ namespace YouBook
 		private void menuFont2_Click(object b, EventArgs c)
 		{
 			IniCfg iniCfg = Utils.loadCfg();
-			iniCfg.Fontfamily = StringHolder.StringTable.Get(4910);
+			iniCfg.Fontfamily = StringHolder.StringTable.GetString(4910);
 			Utils.saveCfg(iniCfg);
 			this.UpdateMenuMarks();
 			this.ApplyStyle();
@@ -650,7 +650,7 @@ namespace YouBook
 		private void menuFont3_Click(object b, EventArgs c)
 		{
 			IniCfg iniCfg = Utils.loadCfg();
-			iniCfg.Fontfamily = StringHolder.StringTable.Get(4922);
+			iniCfg.Fontfamily = StringHolder.StringTable.GetString(4922);
 			Utils.saveCfg(iniCfg);
 			this.UpdateMenuMarks();
 			this.ApplyStyle();
@@ -671,7 +671,7 @@ namespace YouBook
 					  this.currentChapter.name,
 					  value
 				   };
-				   this.webBrowser.Document.InvokeScript(StringHolder.StringTable.Get(4930), this.scriptArgs);
+				   this.webBrowser.Document.InvokeScript(StringHolder.StringTable.GetString(4930), this.scriptArgs);
 				}
 			 }
 		}
@@ -734,7 +734,7 @@ namespace YouBook
 			 this.pnlMain.DownBack = null;
 			 this.pnlMain.Location = new System.Drawing.Point(0, 0);
 			 this.pnlMain.MouseBack = null;
-			 this.pnlMain.Name = StringHolder.StringTable.Get(4956);
+			 this.pnlMain.Name = StringHolder.StringTable.GetString(4956);
 			 this.pnlMain.NormlBack = null;
 			 this.pnlMain.Size = new System.Drawing.Size(735, 558);
 			 this.pnlMain.TabIndex = 7;
@@ -747,11 +747,11 @@ namespace YouBook
 			 this.btnReload.IsEnabledDraw = false;
 			 this.btnReload.Location = new System.Drawing.Point(79, 9);
 			 this.btnReload.MouseBack = Resources.Reload2;
-			 this.btnReload.Name = StringHolder.StringTable.Get(4972);
+			 this.btnReload.Name = StringHolder.StringTable.GetString(4972);
 			 this.btnReload.NormlBack = Resources.Reload1;
 			 this.btnReload.Size = new System.Drawing.Size(16, 16);
 			 this.btnReload.TabIndex = 20;
-			 this.toolTip.SetToolTip(this.btnReload, StringHolder.StringTable.Get(4996));
+			 this.toolTip.SetToolTip(this.btnReload, StringHolder.StringTable.GetString(4996));
 			 this.btnReload.UseVisualStyleBackColor = false;
 			 this.btnReload.Click += new System.EventHandler(this.btnReload_Click);
 			 this.btnFont.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
@@ -763,11 +763,11 @@ namespace YouBook
 			 this.btnFont.IsEnabledDraw = false;
 			 this.btnFont.Location = new System.Drawing.Point(691, 79);
 			 this.btnFont.MouseBack = Resources.font2;
-			 this.btnFont.Name = StringHolder.StringTable.Get(5008);
+			 this.btnFont.Name = StringHolder.StringTable.GetString(5008);
 			 this.btnFont.NormlBack = Resources.font1;
 			 this.btnFont.Size = new System.Drawing.Size(16, 16);
 			 this.btnFont.TabIndex = 19;
-			 this.toolTip.SetToolTip(this.btnFont, StringHolder.StringTable.Get(5028));
+			 this.toolTip.SetToolTip(this.btnFont, StringHolder.StringTable.GetString(5028));
 			 this.btnFont.UseVisualStyleBackColor = false;
 			 this.btnFont.Click += new System.EventHandler(this.btnFont_Click);
 			 this.btnFontSmaller.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
@@ -779,11 +779,11 @@ namespace YouBook
 			 this.btnFontSmaller.IsEnabledDraw = false;
 			 this.btnFontSmaller.Location = new System.Drawing.Point(691, 151);
 			 this.btnFontSmaller.MouseBack = Resources.fontx2;
-			 this.btnFontSmaller.Name = StringHolder.StringTable.Get(5040);
+			 this.btnFontSmaller.Name = StringHolder.StringTable.GetString(5040);
 			 this.btnFontSmaller.NormlBack = Resources.fontx1;
 			 this.btnFontSmaller.Size = new System.Drawing.Size(16, 16);
 			 this.btnFontSmaller.TabIndex = 18;
-			 this.toolTip.SetToolTip(this.btnFontSmaller, StringHolder.StringTable.Get(5062));
+			 this.toolTip.SetToolTip(this.btnFontSmaller, StringHolder.StringTable.GetString(5062));
 			 this.btnFontSmaller.UseVisualStyleBackColor = false;
 			 this.btnFontSmaller.Click += new System.EventHandler(this.btnFontSmaller_Click);
 			 this.btnFontLarger.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
@@ -795,11 +795,11 @@ namespace YouBook
 			 this.btnFontLarger.IsEnabledDraw = false;
 			 this.btnFontLarger.Location = new System.Drawing.Point(691, 115);
 			 this.btnFontLarger.MouseBack = Resources.fontd2;
-			 this.btnFontLarger.Name = StringHolder.StringTable.Get(5086);
+			 this.btnFontLarger.Name = StringHolder.StringTable.GetString(5086);
 			 this.btnFontLarger.NormlBack = Resources.fontd1;
 			 this.btnFontLarger.Size = new System.Drawing.Size(16, 16);
 			 this.btnFontLarger.TabIndex = 17;
-			 this.toolTip.SetToolTip(this.btnFontLarger, StringHolder.StringTable.Get(5108));
+			 this.toolTip.SetToolTip(this.btnFontLarger, StringHolder.StringTable.GetString(5108));
 			 this.btnFontLarger.UseVisualStyleBackColor = false;
 			 this.btnFontLarger.Click += new System.EventHandler(this.btnFontLarger_Click);
 			 this.btnTheme.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
@@ -811,11 +811,11 @@ namespace YouBook
 			 this.btnTheme.IsEnabledDraw = false;
 			 this.btnTheme.Location = new System.Drawing.Point(691, 43);
 			 this.btnTheme.MouseBack = Resources.zuti2;
-			 this.btnTheme.Name = StringHolder.StringTable.Get(5132);
+			 this.btnTheme.Name = StringHolder.StringTable.GetString(5132);
 			 this.btnTheme.NormlBack = Resources.zuti1;
 			 this.btnTheme.Size = new System.Drawing.Size(16, 16);
 			 this.btnTheme.TabIndex = 16;
-			 this.toolTip.SetToolTip(this.btnTheme, StringHolder.StringTable.Get(5152));
+			 this.toolTip.SetToolTip(this.btnTheme, StringHolder.StringTable.GetString(5152));
 			 this.btnTheme.UseVisualStyleBackColor = false;
 			 this.btnTheme.Click += new System.EventHandler(this.btnTheme_Click);
 			 this.btnNext.BackColor = System.Drawing.Color.Transparent;
@@ -826,11 +826,11 @@ namespace YouBook
 			 this.btnNext.IsEnabledDraw = false;
 			 this.btnNext.Location = new System.Drawing.Point(50, 9);
 			 this.btnNext.MouseBack = Resources.next2;
-			 this.btnNext.Name = StringHolder.StringTable.Get(5164);
+			 this.btnNext.Name = StringHolder.StringTable.GetString(5164);
 			 this.btnNext.NormlBack = Resources.next1;
 			 this.btnNext.Size = new System.Drawing.Size(16, 16);
 			 this.btnNext.TabIndex = 15;
-			 this.toolTip.SetToolTip(this.btnNext, StringHolder.StringTable.Get(5184));
+			 this.toolTip.SetToolTip(this.btnNext, StringHolder.StringTable.GetString(5184));
 			 this.btnNext.UseVisualStyleBackColor = false;
 			 this.btnNext.Click += new System.EventHandler(this.btnNext_Click);
 			 this.btnPrev.BackColor = System.Drawing.Color.Transparent;
@@ -841,11 +841,11 @@ namespace YouBook
 			 this.btnPrev.IsEnabledDraw = false;
 			 this.btnPrev.Location = new System.Drawing.Point(21, 9);
 			 this.btnPrev.MouseBack = Resources.prev2;
-			 this.btnPrev.Name = StringHolder.StringTable.Get(5206);
+			 this.btnPrev.Name = StringHolder.StringTable.GetString(5206);
 			 this.btnPrev.NormlBack = Resources.prev1;
 			 this.btnPrev.Size = new System.Drawing.Size(16, 16);
 			 this.btnPrev.TabIndex = 14;
-			 this.toolTip.SetToolTip(this.btnPrev, StringHolder.StringTable.Get(5224));
+			 this.toolTip.SetToolTip(this.btnPrev, StringHolder.StringTable.GetString(5224));
 			 this.btnPrev.UseVisualStyleBackColor = false;
 			 this.btnPrev.Click += new System.EventHandler(this.btnPrev_Click);
 			 this.btnFrame.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
@@ -857,7 +857,7 @@ namespace YouBook
 			 this.btnFrame.IsEnabledDraw = false;
 			 this.btnFrame.Location = new System.Drawing.Point(692, 11);
 			 this.btnFrame.MouseBack = null;
-			 this.btnFrame.Name = StringHolder.StringTable.Get(5246);
+			 this.btnFrame.Name = StringHolder.StringTable.GetString(5246);
 			 this.btnFrame.NormlBack = null;
 			 this.btnFrame.Size = new System.Drawing.Size(15, 12);
 			 this.btnFrame.TabIndex = 13;
@@ -873,9 +873,9 @@ namespace YouBook
 			 this.layeredPanel.Borders.RightWidth = 0;
 			 this.layeredPanel.Borders.TopColor = System.Drawing.Color.Empty;
 			 this.layeredPanel.Borders.TopWidth = 1;
-			 this.layeredPanel.Canvas = (System.Drawing.Bitmap)componentResourceManager.GetObject(StringHolder.StringTable.Get(5268));
+			 this.layeredPanel.Canvas = (System.Drawing.Bitmap)componentResourceManager.GetObject(StringHolder.StringTable.GetString(5268));
 			 this.layeredPanel.Location = new System.Drawing.Point(149, 467);
-			 this.layeredPanel.Name = StringHolder.StringTable.Get(5306);
+			 this.layeredPanel.Name = StringHolder.StringTable.GetString(5306);
 			 this.layeredPanel.Size = new System.Drawing.Size(90, 40);
 			 this.layeredPanel.TabIndex = 6;
 			 this.layeredPanel.Visible = false;
@@ -884,7 +884,7 @@ namespace YouBook
 			 this.webBrowser.IsWebBrowserContextMenuEnabled = false;
 			 this.webBrowser.Location = new System.Drawing.Point(123, 110);
 			 this.webBrowser.MinimumSize = new System.Drawing.Size(1, 1);
-			 this.webBrowser.Name = StringHolder.StringTable.Get(5330);
+			 this.webBrowser.Name = StringHolder.StringTable.GetString(5330);
 			 this.webBrowser.Size = new System.Drawing.Size(1, 1);
 			 this.webBrowser.TabIndex = 9;
 			 this.webBrowser.WebBrowserShortcutsEnabled = false;
@@ -898,7 +898,7 @@ namespace YouBook
 			 this.menuTheme.Base = System.Drawing.Color.Transparent;
 			 this.menuTheme.DropDownImageSeparator = System.Drawing.Color.FromArgb(193, 220, 255);
 			 this.menuTheme.DropShadowEnabled = false;
-			 this.menuTheme.Font = new System.Drawing.Font(StringHolder.StringTable.Get(5356), 10f);
+			 this.menuTheme.Font = new System.Drawing.Font(StringHolder.StringTable.GetString(5356), 10f);
 			 this.menuTheme.Fore = System.Drawing.SystemColors.MenuHighlight;
 			 this.menuTheme.HoverFore = System.Drawing.Color.Black;
 			 this.menuTheme.ImageScalingSize = new System.Drawing.Size(24, 24);
@@ -919,7 +919,7 @@ namespace YouBook
 				this.menuTheme5
 			 });
 			 this.menuTheme.ItemSplitter = System.Drawing.Color.FromArgb(193, 220, 255);
-			 this.menuTheme.Name = StringHolder.StringTable.Get(5364);
+			 this.menuTheme.Name = StringHolder.StringTable.GetString(5364);
 			 this.menuTheme.RadiusStyle = CCWin.SkinClass.RoundStyle.None;
 			 this.menuTheme.ShowCheckMargin = true;
 			 this.menuTheme.Size = new System.Drawing.Size(134, 184);
@@ -928,48 +928,48 @@ namespace YouBook
 			 this.menuTheme.TitleColor = System.Drawing.Color.FromArgb(250, 250, 250);
 			 this.menuTheme.TitleRadius = 4;
 			 this.menuTheme.TitleRadiusStyle = CCWin.SkinClass.RoundStyle.All;
-			 this.menuTheme0.Font = new System.Drawing.Font(StringHolder.StringTable.Get(5410), 10f);
+			 this.menuTheme0.Font = new System.Drawing.Font(StringHolder.StringTable.GetString(5410), 10f);
 			 this.menuTheme0.ForeColor = System.Drawing.Color.FromArgb(69, 69, 69);
 			 this.menuTheme0.Image = Resources.theme0;
-			 this.menuTheme0.Name = StringHolder.StringTable.Get(5424);
+			 this.menuTheme0.Name = StringHolder.StringTable.GetString(5424);
 			 this.menuTheme0.Size = new System.Drawing.Size(133, 30);
-			 this.menuTheme0.Text = StringHolder.StringTable.Get(5440);
+			 this.menuTheme0.Text = StringHolder.StringTable.GetString(5440);
 			 this.menuTheme0.TextImageRelation = System.Windows.Forms.TextImageRelation.Overlay;
 			 this.menuTheme0.Click += new System.EventHandler(this.menuTheme0_Click);
-			 this.menuTheme1.Font = new System.Drawing.Font(StringHolder.StringTable.Get(5448), 10f);
+			 this.menuTheme1.Font = new System.Drawing.Font(StringHolder.StringTable.GetString(5448), 10f);
 			 this.menuTheme1.ForeColor = System.Drawing.Color.FromArgb(51, 51, 51);
 			 this.menuTheme1.Image = Resources.theme1;
-			 this.menuTheme1.Name = StringHolder.StringTable.Get(5462);
+			 this.menuTheme1.Name = StringHolder.StringTable.GetString(5462);
 			 this.menuTheme1.Size = new System.Drawing.Size(133, 30);
-			 this.menuTheme1.Text = StringHolder.StringTable.Get(5478);
+			 this.menuTheme1.Text = StringHolder.StringTable.GetString(5478);
 			 this.menuTheme1.Click += new System.EventHandler(this.menuTheme1_Click);
-			 this.menuTheme2.Font = new System.Drawing.Font(StringHolder.StringTable.Get(5486), 10f);
+			 this.menuTheme2.Font = new System.Drawing.Font(StringHolder.StringTable.GetString(5486), 10f);
 			 this.menuTheme2.ForeColor = System.Drawing.Color.FromArgb(75, 49, 24);
 			 this.menuTheme2.Image = Resources.theme2;
-			 this.menuTheme2.Name = StringHolder.StringTable.Get(5500);
+			 this.menuTheme2.Name = StringHolder.StringTable.GetString(5500);
 			 this.menuTheme2.Size = new System.Drawing.Size(133, 30);
-			 this.menuTheme2.Text = StringHolder.StringTable.Get(5516);
+			 this.menuTheme2.Text = StringHolder.StringTable.GetString(5516);
 			 this.menuTheme2.Click += new System.EventHandler(this.menuTheme2_Click);
-			 this.menuTheme3.Font = new System.Drawing.Font(StringHolder.StringTable.Get(5524), 10f);
+			 this.menuTheme3.Font = new System.Drawing.Font(StringHolder.StringTable.GetString(5524), 10f);
 			 this.menuTheme3.ForeColor = System.Drawing.Color.FromArgb(35, 68, 47);
 			 this.menuTheme3.Image = Resources.theme3;
-			 this.menuTheme3.Name = StringHolder.StringTable.Get(5538);
+			 this.menuTheme3.Name = StringHolder.StringTable.GetString(5538);
 			 this.menuTheme3.Size = new System.Drawing.Size(133, 30);
-			 this.menuTheme3.Text = StringHolder.StringTable.Get(5554);
+			 this.menuTheme3.Text = StringHolder.StringTable.GetString(5554);
 			 this.menuTheme3.Click += new System.EventHandler(this.menuTheme3_Click);
-			 this.menuTheme4.Font = new System.Drawing.Font(StringHolder.StringTable.Get(5562), 10f);
+			 this.menuTheme4.Font = new System.Drawing.Font(StringHolder.StringTable.GetString(5562), 10f);
 			 this.menuTheme4.ForeColor = System.Drawing.Color.FromArgb(53, 73, 97);
 			 this.menuTheme4.Image = Resources.theme4;
-			 this.menuTheme4.Name = StringHolder.StringTable.Get(5576);
+			 this.menuTheme4.Name = StringHolder.StringTable.GetString(5576);
 			 this.menuTheme4.Size = new System.Drawing.Size(133, 30);
-			 this.menuTheme4.Text = StringHolder.StringTable.Get(5592);
+			 this.menuTheme4.Text = StringHolder.StringTable.GetString(5592);
 			 this.menuTheme4.Click += new System.EventHandler(this.menuTheme4_Click);
-			 this.menuTheme5.Font = new System.Drawing.Font(StringHolder.StringTable.Get(5600), 10f);
+			 this.menuTheme5.Font = new System.Drawing.Font(StringHolder.StringTable.GetString(5600), 10f);
 			 this.menuTheme5.ForeColor = System.Drawing.Color.FromArgb(154, 154, 154);
 			 this.menuTheme5.Image = Resources.theme5;
-			 this.menuTheme5.Name = StringHolder.StringTable.Get(5614);
+			 this.menuTheme5.Name = StringHolder.StringTable.GetString(5614);
 			 this.menuTheme5.Size = new System.Drawing.Size(133, 30);
-			 this.menuTheme5.Text = StringHolder.StringTable.Get(5630);
+			 this.menuTheme5.Text = StringHolder.StringTable.GetString(5630);
 			 this.menuTheme5.Click += new System.EventHandler(this.menuTheme5_Click);
 			 this.menuFont.AllowMerge = false;
 			 this.menuFont.Arrow = System.Drawing.Color.Transparent;
@@ -980,7 +980,7 @@ namespace YouBook
 			 this.menuFont.Base = System.Drawing.Color.Transparent;
 			 this.menuFont.DropDownImageSeparator = System.Drawing.Color.FromArgb(193, 220, 255);
 			 this.menuFont.DropShadowEnabled = false;
-			 this.menuFont.Font = new System.Drawing.Font(StringHolder.StringTable.Get(5638), 10f);
+			 this.menuFont.Font = new System.Drawing.Font(StringHolder.StringTable.GetString(5638), 10f);
 			 this.menuFont.Fore = System.Drawing.SystemColors.MenuHighlight;
 			 this.menuFont.HoverFore = System.Drawing.Color.Black;
 			 this.menuFont.ImageScalingSize = new System.Drawing.Size(24, 24);
@@ -999,7 +999,7 @@ namespace YouBook
 				this.menuFont3
 			 });
 			 this.menuFont.ItemSplitter = System.Drawing.Color.FromArgb(193, 220, 255);
-			 this.menuFont.Name = StringHolder.StringTable.Get(5646);
+			 this.menuFont.Name = StringHolder.StringTable.GetString(5646);
 			 this.menuFont.RadiusStyle = CCWin.SkinClass.RoundStyle.None;
 			 this.menuFont.ShowCheckMargin = true;
 			 this.menuFont.ShowImageMargin = false;
@@ -1009,27 +1009,27 @@ namespace YouBook
 			 this.menuFont.TitleColor = System.Drawing.Color.FromArgb(250, 250, 250);
 			 this.menuFont.TitleRadius = 4;
 			 this.menuFont.TitleRadiusStyle = CCWin.SkinClass.RoundStyle.All;
-			 this.menuFont0.Name = StringHolder.StringTable.Get(5692);
+			 this.menuFont0.Name = StringHolder.StringTable.GetString(5692);
 			 this.menuFont0.Size = new System.Drawing.Size(102, 22);
-			 this.menuFont0.Text = StringHolder.StringTable.Get(5706);
+			 this.menuFont0.Text = StringHolder.StringTable.GetString(5706);
 			 this.menuFont0.Click += new System.EventHandler(this.menuFont0_Click);
-			 this.menuFont1.Name = StringHolder.StringTable.Get(5714);
+			 this.menuFont1.Name = StringHolder.StringTable.GetString(5714);
 			 this.menuFont1.Size = new System.Drawing.Size(102, 22);
-			 this.menuFont1.Text = StringHolder.StringTable.Get(5728);
+			 this.menuFont1.Text = StringHolder.StringTable.GetString(5728);
 			 this.menuFont1.Click += new System.EventHandler(this.menuFont1_Click);
-			 this.menuFont2.Name = StringHolder.StringTable.Get(5736);
+			 this.menuFont2.Name = StringHolder.StringTable.GetString(5736);
 			 this.menuFont2.Size = new System.Drawing.Size(102, 22);
-			 this.menuFont2.Text = StringHolder.StringTable.Get(5750);
+			 this.menuFont2.Text = StringHolder.StringTable.GetString(5750);
 			 this.menuFont2.Click += new System.EventHandler(this.menuFont2_Click);
-			 this.menuFont3.Name = StringHolder.StringTable.Get(5758);
+			 this.menuFont3.Name = StringHolder.StringTable.GetString(5758);
 			 this.menuFont3.Size = new System.Drawing.Size(102, 22);
-			 this.menuFont3.Text = StringHolder.StringTable.Get(5772);
+			 this.menuFont3.Text = StringHolder.StringTable.GetString(5772);
 			 this.menuFont3.Click += new System.EventHandler(this.menuFont3_Click);
 			 base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
 			 base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			 this.BackColor = System.Drawing.Color.White;
 			 base.Controls.Add(this.pnlMain);
-			 base.Name = StringHolder.StringTable.Get(5780);
+			 base.Name = StringHolder.StringTable.GetString(5780);
 			 base.Size = new System.Drawing.Size(735, 558);
 			 this.pnlMain.ResumeLayout(false);
 			 this.menuTheme.ResumeLayout(false);

@@ -120,7 +120,7 @@ namespace YouBook
         {
             MD5CryptoServiceProvider mD5CryptoServiceProvider = new MD5CryptoServiceProvider();
             string text = BitConverter.ToString(mD5CryptoServiceProvider.ComputeHash(Encoding.UTF8.GetBytes(txt)), 4, 8);
-            text = text.Replace(StringHolder.StringTable.tnWN2yrcP5(12178), "").ToLower();
+            text = text.Replace(StringHolder.StringTable.GetString(12178), "").ToLower();
             return text;
         }
 
@@ -185,7 +185,7 @@ namespace YouBook
             statusBar.info = info;
             statusBar.showPercent = showPercent;
             statusBar.percent = percent;
-            InvokeHelper.Invoke(Utils.form_main, StringHolder.StringTable.tnWN2yrcP5(12184), new object[]
+            InvokeHelper.Invoke(Utils.form_main, StringHolder.StringTable.GetString(12184), new object[]
             {
                 statusBar
             });
@@ -201,15 +201,15 @@ namespace YouBook
             HttpHelper httpHelper = new HttpHelper();
             HttpItem httpItem = new HttpItem();
             T result = default(T);
-            httpItem.Referer = StringHolder.StringTable.tnWN2yrcP5(12200);
+            httpItem.Referer = StringHolder.StringTable.GetString(12200);
             httpItem.URL = url;
             httpItem.Timeout = 30000;
-            httpItem.UserAgent = StringHolder.StringTable.tnWN2yrcP5(12242);
+            httpItem.UserAgent = StringHolder.StringTable.GetString(12242);
             HttpResult httpResult = httpHelper.GetHtml(httpItem);
             string text = httpResult.Html;
             if ((int)httpResult.StatusCode == 200 && !string.IsNullOrEmpty(text))
             {
-                text = Regex.Replace(text, StringHolder.StringTable.tnWN2yrcP5(12516), StringHolder.StringTable.tnWN2yrcP5(12532));
+                text = Regex.Replace(text, StringHolder.StringTable.GetString(12516), StringHolder.StringTable.GetString(12532));
                 result = JsonConvert.DeserializeObject<T>(text);
             }
             Random random = new Random();
@@ -248,16 +248,16 @@ namespace YouBook
         {
             HttpHelper httpHelper = new HttpHelper();
             HttpItem httpItem = new HttpItem();
-            httpItem.Referer = StringHolder.StringTable.tnWN2yrcP5(12538);
+            httpItem.Referer = StringHolder.StringTable.GetString(12538);
             httpItem.URL = url;
             httpItem.Timeout = 30000;
-            httpItem.Encoding = Encoding.GetEncoding(StringHolder.StringTable.tnWN2yrcP5(12580));
-            httpItem.UserAgent = StringHolder.StringTable.tnWN2yrcP5(12590);
+            httpItem.Encoding = Encoding.GetEncoding(StringHolder.StringTable.GetString(12580));
+            httpItem.UserAgent = StringHolder.StringTable.GetString(12590);
             HttpResult httpResult = httpHelper.GetHtml(httpItem);
             string text = httpResult.Html;
             if ((int)httpResult.StatusCode == 200 && !string.IsNullOrEmpty(text))
             {
-                text = Regex.Replace(text, StringHolder.StringTable.tnWN2yrcP5(12864), StringHolder.StringTable.tnWN2yrcP5(12880));
+                text = Regex.Replace(text, StringHolder.StringTable.GetString(12864), StringHolder.StringTable.GetString(12880));
             }
             Random random = new Random();
             Thread.Sleep(random.Next(150, 300));
@@ -267,7 +267,7 @@ namespace YouBook
         public static IniCfg loadCfg()
         {
             IniCfg iniCfg = new IniCfg();
-            iniCfg.FileName = Utils.Path_base + StringHolder.StringTable.tnWN2yrcP5(12886);
+            iniCfg.FileName = Utils.Path_base + StringHolder.StringTable.GetString(12886);
             iniCfg.Open();
             return iniCfg;
         }
@@ -279,20 +279,20 @@ namespace YouBook
 
         static Utils()
         {
-            url_book_all = StringHolder.StringTable.tnWN2yrcP5(12912);
-            url_book_update = StringHolder.StringTable.tnWN2yrcP5(13048);
-            url_charpter = StringHolder.StringTable.tnWN2yrcP5(13272);
-            url_charpter_prev = StringHolder.StringTable.tnWN2yrcP5(13374);
-            url_charpter_next = StringHolder.StringTable.tnWN2yrcP5(13624);
-            url_similarChapter = StringHolder.StringTable.tnWN2yrcP5(13874);
-            url_book_search = StringHolder.StringTable.tnWN2yrcP5(13996);
-            Path_base = Environment.CurrentDirectory + StringHolder.StringTable.tnWN2yrcP5(14222);
-            Path_books = Path_base + StringHolder.StringTable.tnWN2yrcP5(14228);
-            Path_books_db = Path_base + StringHolder.StringTable.tnWN2yrcP5(14244);
-            Path_book = Path_base + StringHolder.StringTable.tnWN2yrcP5(14270);
-            Path_book_logo = Path_base + StringHolder.StringTable.tnWN2yrcP5(14294);
-            Path_book_db = Path_base + StringHolder.StringTable.tnWN2yrcP5(14334);
-            Path_chapter = Path_base + StringHolder.StringTable.tnWN2yrcP5(14368);
+            url_book_all = StringHolder.StringTable.GetString(12912);
+            url_book_update = StringHolder.StringTable.GetString(13048);
+            url_charpter = StringHolder.StringTable.GetString(13272);
+            url_charpter_prev = StringHolder.StringTable.GetString(13374);
+            url_charpter_next = StringHolder.StringTable.GetString(13624);
+            url_similarChapter = StringHolder.StringTable.GetString(13874);
+            url_book_search = StringHolder.StringTable.GetString(13996);
+            Path_base = Environment.CurrentDirectory + StringHolder.StringTable.GetString(14222);
+            Path_books = Path_base + StringHolder.StringTable.GetString(14228);
+            Path_books_db = Path_base + StringHolder.StringTable.GetString(14244);
+            Path_book = Path_base + StringHolder.StringTable.GetString(14270);
+            Path_book_logo = Path_base + StringHolder.StringTable.GetString(14294);
+            Path_book_db = Path_base + StringHolder.StringTable.GetString(14334);
+            Path_chapter = Path_base + StringHolder.StringTable.GetString(14368);
         }
     }
 }

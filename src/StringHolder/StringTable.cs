@@ -94,15 +94,5 @@ namespace StringHolder
 		{
 			return Table[id];
 		}
-
-		internal static string Get(int id)
-		{
-			return GetString(id);
-		}
-
-		internal static string tnWN2yrcP5(int id)
-		{
-			return GetString(id);
-		}
 	}
 }
