@@ -17,9 +17,9 @@ namespace YouBook
     {
         private ThreadHelp stp = new ThreadHelp(null, null, null, 4);
 
-        private Image userImage;
-        private Image loginImage;
-        private Image wifiImage;
+        private Image coverImage;
+        private Image ongoingImage;
+        private Image finishedImage;
         private IContainer components;
         private CCWin.SkinControl.SkinTabControl skinTabControl1;
         private TabPage tabPage1;
@@ -32,9 +32,9 @@ namespace YouBook
 
             InitializeComponent();
 
-            userImage = YouBook.Properties.Resources.cover;
-            loginImage = YouBook.Properties.Resources.lian;
-            wifiImage = YouBook.Properties.Resources.end;
+            coverImage = YouBook.Properties.Resources.cover;
+            ongoingImage = YouBook.Properties.Resources.lian;
+            finishedImage = YouBook.Properties.Resources.end;
         }
 
         public void setList(List<Book> books)
@@ -74,7 +74,7 @@ namespace YouBook
 
                     var pic = new DuiPictureBox();
                     pic.SizeMode = PictureBoxSizeMode.StretchImage;
-                    pic.Image = userImage;
+                    pic.Image = coverImage;
                     pic.MultiImageAnimation = false;
                     pic.Size = new Size(80, 100);
                     pic.Tag = lb_desc;
@@ -98,13 +98,13 @@ namespace YouBook
                         }
                         else
                         {
-                            p.Image = userImage;
+                            p.Image = coverImage;
                         }
 
                     }, pic, book.picurl);
 
-                    pic.MouseEnter += onMoseEnter;
-                    pic.MouseLeave += onMoseLeave;
+                    pic.MouseEnter += onMouseEnter;
+                    pic.MouseLeave += onMouseLeave;
 
 
                     DuiLabel lb_type = new DuiLabel();
@@ -132,11 +132,11 @@ namespace YouBook
                     lb_state.BackgroundImageLayout = ImageLayout.Stretch;
                     if (book.status == "连载中")
                     {
-                        lb_state.BackgroundImage = loginImage;
+                        lb_state.BackgroundImage = ongoingImage;
                     }
                     else if (book.status == "完结")
                     {
-                        lb_state.BackgroundImage = wifiImage;
+                        lb_state.BackgroundImage = finishedImage;
                     }
 
                     DuiLabel lb_author = new DuiLabel();
@@ -219,8 +219,8 @@ namespace YouBook
                         btn.NormalImage = YouBook.Properties.Resources.Btn_Hover;
                         btn.HoverImage = YouBook.Properties.Resources.Btn_Normal;
                         btn.PressedImage = YouBook.Properties.Resources.Btn_Press;
-                        btn.MouseClick += linkRead;
-                        item.MouseDoubleClick += linkRead;
+                        btn.MouseClick += collect;
+                        item.MouseDoubleClick += collect;
 
                     }
 
@@ -231,7 +231,7 @@ namespace YouBook
 
         }
 
-        private void linkRead(object sender, MouseEventArgs e)
+        private void collect(object sender, MouseEventArgs e)
         {
             DuiBaseControl control = (DuiBaseControl)sender;
             DuiButton btn = new DuiButton();
@@ -263,8 +263,8 @@ namespace YouBook
             btn.NormalImage = YouBook.Properties.Resources.btn_green_3;
             btn.HoverImage = YouBook.Properties.Resources.btn_green_3;
             btn.PressedImage = YouBook.Properties.Resources.btn_green_3;
-            btn.MouseClick -= linkRead;
-            item.MouseDoubleClick -= linkRead;
+            btn.MouseClick -= collect;
+            item.MouseDoubleClick -= collect;
             btn.MouseClick -= read;
             item.MouseDoubleClick -= read;
             addBook(btn.Tag);
@@ -296,7 +296,7 @@ namespace YouBook
 
         }
 
-        private void onMoseLeave(object sender, EventArgs e)
+        private void onMouseLeave(object sender, EventArgs e)
         {
             DuiPictureBox pic = (DuiPictureBox)sender;
             DuiLabel lb = (DuiLabel)pic.Tag;
@@ -304,7 +304,7 @@ namespace YouBook
             lb.Visible = false;
         }
 
-        private void onMoseEnter(object sender, EventArgs e)
+        private void onMouseEnter(object sender, EventArgs e)
         {
             DuiPictureBox pic = (DuiPictureBox)sender;
             DuiLabel lb = (DuiLabel)pic.Tag;

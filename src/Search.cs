@@ -36,7 +36,7 @@ namespace YouBook
             return res;
         }
 
-        private void thread_find_callback_1(object b)
+        private void thread_find_callback(object b)
         {
             searchResult searchObj = (searchResult)b;
             List<Book> bookList = getRealBookList(searchObj.list);
@@ -81,7 +81,7 @@ namespace YouBook
             searchResult searchObj = thread_find(keywords, 1); // 第一次查询
             if (searchObj != null)
             {
-                thread_find_callback_1(searchObj);
+                thread_find_callback(searchObj);
 
                 // 确定最大页数
                 int realPageCount = this.realPageCount;
@@ -91,7 +91,7 @@ namespace YouBook
                 }
                 if (realPageCount > 1)  //如果不止1页
                 {
-                    Workers = new ThreadHelp(thread_find_callback_1, on_all_search_thread_finish, null, 1);
+                    Workers = new ThreadHelp(thread_find_callback, on_all_search_thread_finish, null, 1);
                     for (int i = 2; i <= realPageCount; i++)
                     {
                         Workers.QueueWorkItem(thread_find, keywords, i);

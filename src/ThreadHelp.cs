@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using Amib.Threading;
 
-public delegate void Callback(object info);
-
 namespace YouBook
 {
     /// <summary>
@@ -48,7 +46,7 @@ namespace YouBook
         /// <summary>
         /// 設定 Cancle Callback
         /// </summary>
-        private Callback CanxleCallback { get; set; }
+        private Callback CancelCallback { get; set; }
         
         private Amib.Threading.SmartThreadPool getThreadPool(int MaxWorkerThreads, bool StartSuspended)
         {
@@ -80,7 +78,7 @@ namespace YouBook
             this.theSmartThreadPool = getThreadPool(MaxWorkerThreads, true);
             this.OneQueueItemCallback = one;
             this.AllTaskFinishedCallback = all;
-            this.CanxleCallback = cancle;
+            this.CancelCallback = cancle;
         }
 
         public ThreadHelp(Callback one, Callback all, Callback cancle, int MaxWorkerThreads, bool StartSuspended)
@@ -88,7 +86,7 @@ namespace YouBook
             this.theSmartThreadPool = getThreadPool(MaxWorkerThreads, StartSuspended);
             this.OneQueueItemCallback = one;
             this.AllTaskFinishedCallback = all;
-            this.CanxleCallback = cancle;
+            this.CancelCallback = cancle;
         }
 
         /// <summary>
@@ -514,9 +512,9 @@ namespace YouBook
                 else // 有的話，就必要求中斷
                 {
                     // 呼叫 Callback
-                    if (null != this.CanxleCallback)
+                    if (null != this.CancelCallback)
                     {
-                        this.CanxleCallback(result.Result);
+                        this.CancelCallback(result.Result);
                     }
                 }
             }

@@ -17,7 +17,7 @@ namespace YouBook
             mp_New = YouBook.Properties.Resources.新;
 
             m_form = form;
-            InitializeComponent2();
+            InitializeComponent();
         }
         List<Book> m_books;
         List<Book> m_books_sel;
@@ -74,25 +74,25 @@ namespace YouBook
                     logo.Location = new System.Drawing.Point(10, 10);
                     logo.MouseClick += button_click;
 
+                    DuiLabel lb_author = new DuiLabel();
+                    lb_author.Size = new System.Drawing.Size(80, 21);
+                    lb_author.Text = f.author;
+                    lb_author.Location = new System.Drawing.Point(10, 89);
+                    lb_author.ForeColor = System.Drawing.Color.Yellow;
+                    lb_author.BackColor = System.Drawing.Color.FromArgb(200, 100, 100, 100);
+                    lb_author.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+                    lb_author.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                    lb_author.TextRenderMode = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
+
                     DuiLabel lb_type = new DuiLabel();
-                    lb_type.Size = new System.Drawing.Size(80, 21);
-                    lb_type.Text = f.author;
-                    lb_type.Location = new System.Drawing.Point(10, 89);
-                    lb_type.ForeColor = System.Drawing.Color.Yellow;
-                    lb_type.BackColor = System.Drawing.Color.FromArgb(200, 100, 100, 100);
-                    lb_type.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+                    lb_type.Size = new System.Drawing.Size(40, 24);
+                    f.type = System.Text.RegularExpressions.Regex.Replace(f.type, "[\\[\\]]", "").Trim();
+                    lb_type.Text = "["  + f.type.Trim() +  "]";
+                    lb_type.Location = new System.Drawing.Point(100, 10);
+                    lb_type.ForeColor = System.Drawing.Color.FromArgb(30, 30, 30);
+                    lb_type.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
                     lb_type.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
                     lb_type.TextRenderMode = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
-
-                    DuiLabel lb_type2 = new DuiLabel();
-                    lb_type2.Size = new System.Drawing.Size(40, 24);
-                    f.type = System.Text.RegularExpressions.Regex.Replace(f.type, "[\\[\\]]", "").Trim();
-                    lb_type2.Text = "["  + f.type.Trim() +  "]";
-                    lb_type2.Location = new System.Drawing.Point(100, 10);
-                    lb_type2.ForeColor = System.Drawing.Color.FromArgb(30, 30, 30);
-                    lb_type2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-                    lb_type2.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-                    lb_type2.TextRenderMode = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
 
                     DuiLabel lb_book = new DuiLabel();
                     lb_book.Size = new System.Drawing.Size(180, 24);
@@ -148,21 +148,21 @@ namespace YouBook
                         lb_read.ForeColor = System.Drawing.Color.FromArgb(100, 100, 100);
                         lb_read.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
                     }
-                    DuiButton btn_recharge = new DuiButton();
-                    btn_recharge.Name = "_btnRead";
-                    btn_recharge.AdaptImage = false;
-                    btn_recharge.Location = new System.Drawing.Point(100, 85);
-                    btn_recharge.Size = new System.Drawing.Size(72, 25);
-                    btn_recharge.Tag = f;
-                    btn_recharge.Cursor = Cursors.Hand;
+                    DuiButton btn_read = new DuiButton();
+                    btn_read.Name = "_btnRead";
+                    btn_read.AdaptImage = false;
+                    btn_read.Location = new System.Drawing.Point(100, 85);
+                    btn_read.Size = new System.Drawing.Size(72, 25);
+                    btn_read.Tag = f;
+                    btn_read.Cursor = Cursors.Hand;
 
 
-                    DuiPictureBox btn_res = new DuiPictureBox();
-                    btn_res.Name = "_btnRead_Logo";
-                    btn_res.SizeMode = PictureBoxSizeMode.StretchImage;
-                    btn_res.MultiImageAnimation = false;
-                    btn_res.Location = new System.Drawing.Point(7, 3);
-                    btn_res.Cursor = Cursors.Hand;
+                    DuiPictureBox btn_read_logo = new DuiPictureBox();
+                    btn_read_logo.Name = "_btnRead_Logo";
+                    btn_read_logo.SizeMode = PictureBoxSizeMode.StretchImage;
+                    btn_read_logo.MultiImageAnimation = false;
+                    btn_read_logo.Location = new System.Drawing.Point(7, 3);
+                    btn_read_logo.Cursor = Cursors.Hand;
 
                     DuiLabel lbl_title = new DuiLabel();
                     lbl_title.Name = "_btnRead_Title";
@@ -174,19 +174,19 @@ namespace YouBook
                     lbl_title.TextRenderMode = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
                     lbl_title.Cursor = Cursors.Hand;
 
-                    btn_recharge.Controls.Add(btn_res);
-                    btn_recharge.Controls.Add(lbl_title);
+                    btn_read.Controls.Add(btn_read_logo);
+                    btn_read.Controls.Add(lbl_title);
 
                     lbl_title.Text = "阅读";
-                    btn_res.Location = new System.Drawing.Point(7, 5);
-                    btn_res.Size = new System.Drawing.Size(16, 16);
-                    btn_res.Image = global::YouBook.Properties.Resources.Read;
+                    btn_read_logo.Location = new System.Drawing.Point(7, 5);
+                    btn_read_logo.Size = new System.Drawing.Size(16, 16);
+                    btn_read_logo.Image = global::YouBook.Properties.Resources.Read;
 
-                    btn_recharge.NormalImage = global::YouBook.Properties.Resources.btn_green_1;
-                    btn_recharge.HoverImage = global::YouBook.Properties.Resources.btn_green_2;
-                    btn_recharge.PressedImage = global::YouBook.Properties.Resources.btn_green_3;
+                    btn_read.NormalImage = global::YouBook.Properties.Resources.btn_green_1;
+                    btn_read.HoverImage = global::YouBook.Properties.Resources.btn_green_2;
+                    btn_read.PressedImage = global::YouBook.Properties.Resources.btn_green_3;
 
-                    btn_recharge.MouseClick += button_click;
+                    btn_read.MouseClick += button_click;
                     dui.MouseDoubleClick += button_click;
                     //删除按钮
                     DuiButton btn_del = new DuiButton();
@@ -203,13 +203,13 @@ namespace YouBook
                     btn_del.MouseClick += button_del_click;
 
                     dui.Controls.Add(logo);
-                    dui.Controls.Add(lb_type2);
-                    dui.Controls.Add(lb_book);
                     dui.Controls.Add(lb_type);
+                    dui.Controls.Add(lb_book);
+                    dui.Controls.Add(lb_author);
                     dui.Controls.Add(lb_last);
                     dui.Controls.Add(lb_status);
                     dui.Controls.Add(lb_read);
-                    dui.Controls.Add(btn_recharge);
+                    dui.Controls.Add(btn_read);
                     dui.Controls.Add(btn_del);
                     dui.MouseEnter += DuiControl_MouseEnter;
                     dui.MouseLeave += DuiControl_MouseLeave;
@@ -221,9 +221,9 @@ namespace YouBook
             }
         }
 
-        void button_click(object b, System.Windows.Forms.MouseEventArgs c)
+        void button_click(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            DuiBaseControl d = (DuiBaseControl)b;
+            DuiBaseControl d = (DuiBaseControl)sender;
             if (d.Tag != null)
             {
                 Book f =(Book)d.Tag;
@@ -234,9 +234,9 @@ namespace YouBook
         }
 
 
-        void button_del_click(object b, System.Windows.Forms.MouseEventArgs c)
+        void button_del_click(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            DuiBaseControl d = (DuiBaseControl)b;
+            DuiBaseControl d = (DuiBaseControl)sender;
             if (d.Tag != null)
             {
                 Book f = (Book)d.Tag;
@@ -343,7 +343,7 @@ namespace YouBook
             base.Dispose(disposing);
         }
 
-        private void InitializeComponent2()
+        private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UserBooks));
             this.skinContextMenuStrip1 = new CCWin.SkinControl.SkinContextMenuStrip();

@@ -47,8 +47,8 @@ namespace Bootstrap
         /// </summary>
         internal static void RunSingleInstance()
         {
-            Process aaa = FindOtherInstance();
-            if (aaa == null)
+            Process otherInstance = FindOtherInstance();
+            if (otherInstance == null)
             {
                 Application.EnableVisualStyles();
                 Application.DoEvents();
@@ -56,7 +56,7 @@ namespace Bootstrap
             }
             else
             {
-                ActivateExistingWindow(aaa);
+                ActivateExistingWindow(otherInstance);
             }
         }
 
