@@ -130,7 +130,7 @@ namespace AssemblyResolution
 }
 internal class NameIndex
 {
-    internal static Dictionary<string, int> NameIndex2;
+    internal static Dictionary<string, int> ThemeIndex;
 }
 internal class Program
 {

@@ -108,7 +108,7 @@ namespace YouBook
 
 		 public void loadChapter(Chapter ch, string md)
 		{
-			 bool flag = string.IsNullOrEmpty(this.currentCmd);
+			 bool firstChapter = string.IsNullOrEmpty(this.currentCmd);
 			 if (this.currentCmd != ch.cmd)
 			 {
 				this.novel = new Novel(md);
@@ -131,40 +131,25 @@ namespace YouBook
 					}
 					this.webBrowser.Document.InvokeScript(StringHolder.StringTable.GetString(4256));
 					string bkey = this.novel.getBkey();
-					string scriptArguments = StringHolder.StringTable.GetString(4270);
-					object scriptName = ch.name;
-					bool flag2 = this.currentChapter.down > 0L;
-					if (flag2)
+					string content = StringHolder.StringTable.GetString(4270);
+					if (this.currentChapter.down > 0L)
 					{
-						scriptArguments = this.novel.loadChapterContent(bkey, ch.offset.ToString());
+						content = this.novel.loadChapterContent(bkey, ch.offset.ToString());
 						this.currentChapter.read = DateTime.Now.Ticks;
-						Book book2 = this.bookInfo.book;
-						int num2;
-						book.lastRead = (num2 = (this.currentChapter.offset));
-						book2.lastRead = num2;
-						Book book3 = this.bookInfo.book;
-						long ticks;
-						book.lastReadTime = (ticks = DateTime.Now.Ticks);
-						book3.lastReadTime = ticks;
+						book.lastRead = this.bookInfo.book.lastRead = this.currentChapter.offset;
+						book.lastReadTime = this.bookInfo.book.lastReadTime = DateTime.Now.Ticks;
 						this.novel.saveBookInfo(this.bookInfo);
 						BookList.saveBookList(list);
 					}
 					else
 					{
 						DownResult downResult = this.novel.downOne(this.currentChapter, this.novel.loadBookInfo());
-						bool flag3 = downResult.chapters.Count > 0;
-						if (flag3)
+						if (downResult.chapters.Count > 0)
 						{
-							scriptArguments = this.novel.loadChapterContent(bkey, ch.offset.ToString());
+							content = this.novel.loadChapterContent(bkey, ch.offset.ToString());
 							this.currentChapter.read = DateTime.Now.Ticks;
-							Book book4 = this.bookInfo.book;
-							int num2;
-							book.lastRead = (num2 = (this.currentChapter.offset));
-							book4.lastRead = num2;
-							Book book5 = this.bookInfo.book;
-							long ticks;
-							book.lastReadTime = (ticks = DateTime.Now.Ticks);
-							book5.lastReadTime = ticks;
+							book.lastRead = this.bookInfo.book.lastRead = this.currentChapter.offset;
+							book.lastReadTime = this.bookInfo.book.lastReadTime = DateTime.Now.Ticks;
 							this.novel.saveBookInfo(this.bookInfo);
 							BookList.saveBookList(list);
 						}
@@ -172,11 +157,10 @@ namespace YouBook
 					this.currentCmd = this.currentChapter.cmd;
 					this.scriptArgs = new object[]
 					{
-						scriptName,
-						scriptArguments
+						ch.name,
+						content
 					};
-					bool flag4 = !flag;
-					if (flag4)
+					if (!firstChapter)
 					{
 						Utils.form_main.formBooks.userChapter1.setList();
 						Utils.form_main.formBooks.checkAllItem(list);
@@ -224,22 +208,18 @@ namespace YouBook
 
 		 private void ResizeBrowser()
 		{
-			 bool flag = this.pnlMain.Width != 0 && this.pnlMain.Height != 0 && this.webBrowser.Document != null;
-			 if (flag)
+			 if (this.pnlMain.Width != 0 && this.pnlMain.Height != 0 && this.webBrowser.Document != null)
 			 {
 				this.webBrowser.Width = this.pnlMain.Width + 3;
 				this.webBrowser.Height = this.pnlMain.Height + 4;
 				this.webBrowser.Left = -2;
 				this.webBrowser.Top = -2;
 				int num = 960;
-				bool flag2 = this.pnlMain.Width > 640;
-				if (flag2)
+				if (this.pnlMain.Width > 640)
 				{
-					bool flag3 = this.pnlMain.Width > 960;
-					if (flag3)
+					if (this.pnlMain.Width > 960)
 					{
-						bool flag4 = this.pnlMain.Width > 1440;
-						if (flag4)
+						if (this.pnlMain.Width > 1440)
 						{
 							num = 1280;
 						}
@@ -280,7 +260,7 @@ namespace YouBook
 			 if (theme != null)
 			 {
 				int num;
-				if (NameIndex.NameIndex2 == null)
+				if (NameIndex.ThemeIndex == null)
 				{
 				   Dictionary<string, int> dictionary = new Dictionary<string, int>(6);
 				   dictionary.Add(StringHolder.StringTable.GetString(4422), 0);
@@ -289,10 +269,9 @@ namespace YouBook
 				   dictionary.Add(StringHolder.StringTable.GetString(4440), 3);
 				   dictionary.Add(StringHolder.StringTable.GetString(4446), 4);
 				   dictionary.Add(StringHolder.StringTable.GetString(4452), 5);
-				   NameIndex.NameIndex2 = dictionary;
+				   NameIndex.ThemeIndex = dictionary;
 				}
-				bool flag = NameIndex.NameIndex2.TryGetValue(theme, out num);
-				if (flag)
+				if (NameIndex.ThemeIndex.TryGetValue(theme, out num))
 				{
 				   switch (num)
 				   {
@@ -321,19 +300,19 @@ namespace YouBook
 			 this.menuFont1.Text = this.menuFont1.Text.Replace(StringHolder.StringTable.GetString(4500), "");
 			 this.menuFont2.Text = this.menuFont2.Text.Replace(StringHolder.StringTable.GetString(4506), "");
 			 this.menuFont3.Text = this.menuFont3.Text.Replace(StringHolder.StringTable.GetString(4512), "");
-			 theme = iniCfg.Fontfamily;
-			if (theme != null)
+			 string font = iniCfg.Fontfamily;
+			if (font != null)
 			{
-			   if (theme == StringHolder.StringTable.GetString(4518))
+			   if (font == StringHolder.StringTable.GetString(4518))
 			   {
 				  this.menuFont0.Text += StringHolder.StringTable.GetString(4554);
 				  return;
 			   }
-			   if (!(theme == StringHolder.StringTable.GetString(4526)))
+			   if (font != StringHolder.StringTable.GetString(4526))
 			   {
-				  if (!(theme == StringHolder.StringTable.GetString(4534)))
+				  if (font != StringHolder.StringTable.GetString(4534))
 				  {
-					 if (theme == StringHolder.StringTable.GetString(4546))
+					 if (font == StringHolder.StringTable.GetString(4546))
 					 {
 						this.menuFont3.Text += StringHolder.StringTable.GetString(4572);
 					 }
@@ -351,8 +330,7 @@ namespace YouBook
 
 		 public void setBg(string col)
 		{
-			 bool flag = col.Length == 6;
-			 if (flag)
+			 if (col.Length == 6)
 			 {
 				int red = Convert.ToInt32(col.Substring(0, 2), 16);
 				int green = Convert.ToInt32(col.Substring(2, 2), 16);
@@ -403,24 +381,24 @@ namespace YouBook
 			 }
 		}
 
-		private void pnlMain_Resize(object b, EventArgs c)
+		private void pnlMain_Resize(object sender, EventArgs e)
 		{
 			this.ResizeBrowser();
 
 		}
 
-		private void webBrowser_PreviewKeyDown(object b, PreviewKeyDownEventArgs c)
+		private void webBrowser_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
 		{
 			 DateTime now = DateTime.Now;
 			 TimeSpan timeSpan = now - this.lastKeyTime;
-			 int keyValue = c.KeyValue;
-			 bool flag = timeSpan.Hours == 0 && timeSpan.Minutes == 0 && timeSpan.Seconds == 0 && timeSpan.Milliseconds < 100 && keyValue == this.lastKeyValue;
-			 if (!flag)
+			 int keyValue = e.KeyValue;
+			 bool repeatedKey = timeSpan.Hours == 0 && timeSpan.Minutes == 0 && timeSpan.Seconds == 0 && timeSpan.Milliseconds < 100 && keyValue == this.lastKeyValue;
+			 if (!repeatedKey)
 			 {
-				this.lastKeyValue = c.KeyValue;
+				this.lastKeyValue = e.KeyValue;
 				this.lastKeyTime = now;
 
-				switch (c.KeyCode)
+				switch (e.KeyCode)
 				{
 				case Keys.Left:
 					this.gotopage(StringHolder.StringTable.GetString(4632));
@@ -440,7 +418,7 @@ namespace YouBook
 					this.gotopage(StringHolder.StringTable.GetString(4680));
 					break;
 				}
-				switch (c.KeyValue)
+				switch (e.KeyValue)
 				{
 				case 107:
 				case 187:
@@ -458,10 +436,9 @@ namespace YouBook
 		   this.webBrowser.Document.InvokeScript(StringHolder.StringTable.GetString(4698));
 		}
 
-		private void webBrowser_DocumentCompleted(object b, WebBrowserDocumentCompletedEventArgs c)
+		private void webBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
 		{
-			bool flag = this.scriptArgs != null;
-			if (flag)
+			if (this.scriptArgs != null)
 			{
 				this.ShowContent();
 			}
@@ -469,8 +446,7 @@ namespace YouBook
 
 		private void ToggleFrame()
 		{
-			 bool flag = this.btnFrame.Tag.ToString() == StringHolder.StringTable.GetString(4712);
-			 if (flag)
+			 if (this.btnFrame.Tag.ToString() == StringHolder.StringTable.GetString(4712))
 			 {
 				this.btnFrame.Tag = StringHolder.StringTable.GetString(4724);
 				this.btnFrame.DownBack = Resources.Frame_Hide_2;
@@ -484,8 +460,7 @@ namespace YouBook
 			 }
 			 else
 			 {
-				bool flag2 = this.btnFrame.Tag.ToString() == StringHolder.StringTable.GetString(4768);
-				if (flag2)
+				if (this.btnFrame.Tag.ToString() == StringHolder.StringTable.GetString(4768))
 				{
 				   this.btnFrame.Tag = StringHolder.StringTable.GetString(4780);
 				   this.btnFrame.DownBack = Resources.Frame_Show_2;
@@ -500,28 +475,28 @@ namespace YouBook
 			 }
 		}
 
-		private void btnFrame_Click(object b, EventArgs c)
+		private void btnFrame_Click(object sender, EventArgs e)
 		{
 			this.ToggleFrame();
 		}
 
-		private void btnPrev_Click(object b, EventArgs c)
+		private void btnPrev_Click(object sender, EventArgs e)
 		{
 			this.gotopage(StringHolder.StringTable.GetString(4822));
 
 		}
 
-		private void btnNext_Click(object b, EventArgs c)
+		private void btnNext_Click(object sender, EventArgs e)
 		{
 			this.gotopage(StringHolder.StringTable.GetString(4828));
 		}
 
-		private void btnTheme_Click(object b, EventArgs c)
+		private void btnTheme_Click(object sender, EventArgs e)
 		{
 			this.menuTheme.Show(this.btnTheme, new Point(this.btnTheme.Size.Width - 160, -10));
 		}
 
-		private void menuTheme0_Click(object b, EventArgs c)
+		private void menuTheme0_Click(object sender, EventArgs e)
 		{
 			IniCfg iniCfg = Utils.loadCfg();
 			iniCfg.Theme = StringHolder.StringTable.GetString(4834);
@@ -530,7 +505,7 @@ namespace YouBook
 			this.ApplyStyle();
 		}
 
-		private void menuTheme1_Click(object b, EventArgs c)
+		private void menuTheme1_Click(object sender, EventArgs e)
 		{
 			IniCfg iniCfg = Utils.loadCfg();
 			iniCfg.Theme = StringHolder.StringTable.GetString(4840);
@@ -539,7 +514,7 @@ namespace YouBook
 			this.ApplyStyle();
 		}
 
-		private void menuTheme2_Click(object b, EventArgs c)
+		private void menuTheme2_Click(object sender, EventArgs e)
 		{
 			IniCfg iniCfg = Utils.loadCfg();
 			iniCfg.Theme = StringHolder.StringTable.GetString(4846);
@@ -548,7 +523,7 @@ namespace YouBook
 			this.ApplyStyle();
 		}
 
-		private void menuTheme3_Click(object b, EventArgs c)
+		private void menuTheme3_Click(object sender, EventArgs e)
 		{
 			IniCfg iniCfg = Utils.loadCfg();
 			iniCfg.Theme = StringHolder.StringTable.GetString(4852);
@@ -557,7 +532,7 @@ namespace YouBook
 			this.ApplyStyle();
 		}
 
-		private void menuTheme4_Click(object b, EventArgs c)
+		private void menuTheme4_Click(object sender, EventArgs e)
 		{
 			IniCfg iniCfg = Utils.loadCfg();
 			iniCfg.Theme = StringHolder.StringTable.GetString(4858);
@@ -566,7 +541,7 @@ namespace YouBook
 			this.ApplyStyle();
 		}
 
-		private void menuTheme5_Click(object b, EventArgs c)
+		private void menuTheme5_Click(object sender, EventArgs e)
 		{
 			IniCfg iniCfg = Utils.loadCfg();
 			iniCfg.Theme = StringHolder.StringTable.GetString(4864);
@@ -579,22 +554,18 @@ namespace YouBook
 		{
 			 IniCfg iniCfg = Utils.loadCfg();
 			 int num = int.Parse(iniCfg.Fontsize);
-			 bool flag = dx == StringHolder.StringTable.GetString(4870);
-			 if (flag)
+			 if (dx == StringHolder.StringTable.GetString(4870))
 			 {
-				bool flag2 = num > 14;
-				if (flag2)
+				if (num > 14)
 				{
 				   num -= 2;
 				}
 			 }
 			 else
 			 {
-				bool flag3 = dx == StringHolder.StringTable.GetString(4876);
-				if (flag3)
+				if (dx == StringHolder.StringTable.GetString(4876))
 				{
-				   bool flag4 = num < 30;
-				   if (flag4)
+				   if (num < 30)
 				   {
 					  num += 2;
 				   }
@@ -605,22 +576,22 @@ namespace YouBook
 			 this.ApplyStyle();
 		}
 
-		private void btnFontLarger_Click(object b, EventArgs c)
+		private void btnFontLarger_Click(object sender, EventArgs e)
 		{
 			this.fontDX(StringHolder.StringTable.GetString(4882));
 		}
 
-		private void btnFontSmaller_Click(object b, EventArgs c)
+		private void btnFontSmaller_Click(object sender, EventArgs e)
 		{
 			this.fontDX(StringHolder.StringTable.GetString(4888));
 		}
 
-		private void btnFont_Click(object b, EventArgs c)
+		private void btnFont_Click(object sender, EventArgs e)
 		{
 			this.menuFont.Show(this.btnFont, new Point(this.btnFont.Size.Width - 138, -20));
 		}
 
-		private void menuFont0_Click(object b, EventArgs c)
+		private void menuFont0_Click(object sender, EventArgs e)
 		{
 			IniCfg iniCfg = Utils.loadCfg();
 			iniCfg.Fontfamily = StringHolder.StringTable.GetString(4894);
@@ -629,7 +600,7 @@ namespace YouBook
 			this.ApplyStyle();
 		}
 
-		private void menuFont1_Click(object b, EventArgs c)
+		private void menuFont1_Click(object sender, EventArgs e)
 		{
 			IniCfg iniCfg = Utils.loadCfg();
 			iniCfg.Fontfamily = StringHolder.StringTable.GetString(4902);
@@ -638,7 +609,7 @@ namespace YouBook
 			this.ApplyStyle();
 		}
 
-		private void menuFont2_Click(object b, EventArgs c)
+		private void menuFont2_Click(object sender, EventArgs e)
 		{
 			IniCfg iniCfg = Utils.loadCfg();
 			iniCfg.Fontfamily = StringHolder.StringTable.GetString(4910);
@@ -647,7 +618,7 @@ namespace YouBook
 			this.ApplyStyle();
 		}
 
-		private void menuFont3_Click(object b, EventArgs c)
+		private void menuFont3_Click(object sender, EventArgs e)
 		{
 			IniCfg iniCfg = Utils.loadCfg();
 			iniCfg.Fontfamily = StringHolder.StringTable.GetString(4922);
@@ -656,13 +627,11 @@ namespace YouBook
 			this.ApplyStyle();
 		}
 
-		private void btnReload_Click(object b, EventArgs c)
+		private void btnReload_Click(object sender, EventArgs e)
 		{
-			 bool flag = !string.IsNullOrEmpty(this.currentCmd);
-			 if (flag)
+			 if (!string.IsNullOrEmpty(this.currentCmd))
 			 {
-				bool flag2 = this.novel.getSimilarChapter(this.currentChapter, this.bookInfo);
-				if (flag2)
+				if (this.novel.getSimilarChapter(this.currentChapter, this.bookInfo))
 				{
 				   string bkey = this.novel.getBkey();
 				   string value = this.novel.loadChapterContent(bkey, this.currentChapter.offset.ToString());
@@ -678,8 +647,7 @@ namespace YouBook
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}

@@ -122,9 +122,9 @@ namespace YouBook
                 list.Add(new MyKey(System.Enum.GetName(typeof(Keys), i), i));
             }
 
-            for (int i = 48; i < 58; i++)
+            for (int i = (int)Keys.D0; i < (int)Keys.D9 + 1; i++)
             {
-                list.Add(new MyKey((i - 48).ToString(), i));
+                list.Add(new MyKey((i - (int)Keys.D0).ToString(), i));
             }
 
             for (int i = (int)Keys.F1; i < (int)Keys.F12 + 1; i++)

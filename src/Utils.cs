@@ -4,6 +4,7 @@ using System.IO.Compression;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.IO;
+using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 using System;
@@ -93,10 +94,6 @@ namespace YouBook
                 catch (Exception)
                 {
                 }
-                finally
-                {
-                    text = "";
-                }
             }
         }
         public static Image ReadImageFile(string path)
@@ -106,10 +103,8 @@ namespace YouBook
             if (fileInfo.Exists)
             {
                 FileStream fileStream = File.OpenRead(path);
-                int num = 0;
-                num = (int)fileStream.Length;
-                byte[] buffer = new byte[num];
-                fileStream.Read(buffer, 0, num);
+                byte[] buffer = new byte[fileStream.Length];
+                fileStream.Read(buffer, 0, buffer.Length);
                 fileStream.Close();
                 result = Image.FromStream(new MemoryStream(buffer));
             }
@@ -135,7 +130,7 @@ namespace YouBook
             {
                 return "";
             }
-            byte[] array = Encoding.UTF8.GetBytes(rawString.ToString());
+            byte[] array = Encoding.UTF8.GetBytes(rawString);
             MemoryStream memoryStream = new MemoryStream();
             GZipStream gZipStream = new GZipStream(memoryStream, CompressionMode.Compress, true);
             gZipStream.Write(array, 0, array.Length);
@@ -155,7 +150,7 @@ namespace YouBook
             {
                 return "";
             }
-            byte[] array = Convert.FromBase64String(zippedString.ToString());
+            byte[] array = Convert.FromBase64String(zippedString);
             MemoryStream memoryStream = new MemoryStream(array);
             GZipStream gZipStream = new GZipStream(memoryStream, CompressionMode.Decompress);
             MemoryStream memoryStream2 = new MemoryStream();
@@ -207,7 +202,7 @@ namespace YouBook
             httpItem.UserAgent = StringHolder.StringTable.GetString(12242);
             HttpResult httpResult = httpHelper.GetHtml(httpItem);
             string text = httpResult.Html;
-            if ((int)httpResult.StatusCode == 200 && !string.IsNullOrEmpty(text))
+            if (httpResult.StatusCode == HttpStatusCode.OK && !string.IsNullOrEmpty(text))
             {
                 text = Regex.Replace(text, StringHolder.StringTable.GetString(12516), StringHolder.StringTable.GetString(12532));
                 result = JsonConvert.DeserializeObject<T>(text);
@@ -232,7 +227,7 @@ namespace YouBook
             httpItem.URL = imgUrl;
             httpItem.ResultType = ResultType.Byte;
             HttpResult httpResult = httpHelper.GetHtml(httpItem);
-            if ((int)httpResult.StatusCode == 200 && httpResult.ResultByte != null)
+            if (httpResult.StatusCode == HttpStatusCode.OK && httpResult.ResultByte != null)
             {
                 MemoryStream stream = new MemoryStream(httpResult.ResultByte);
                 result = Image.FromStream(stream);
@@ -255,7 +250,7 @@ namespace YouBook
             httpItem.UserAgent = StringHolder.StringTable.GetString(12590);
             HttpResult httpResult = httpHelper.GetHtml(httpItem);
             string text = httpResult.Html;
-            if ((int)httpResult.StatusCode == 200 && !string.IsNullOrEmpty(text))
+            if (httpResult.StatusCode == HttpStatusCode.OK && !string.IsNullOrEmpty(text))
             {
                 text = Regex.Replace(text, StringHolder.StringTable.GetString(12864), StringHolder.StringTable.GetString(12880));
             }
