@@ -93,17 +93,11 @@ namespace AssemblyResolution
 				{
 				}
 			}
-			string b2 = "";
-            
-            
 			string key = "";
 			Assembly result = null;
 			try
 			{
-                string d = args.Name.Trim();
-
-                b2 = d;
-				key = GetShortName(b2);
+				key = GetShortName(args.Name.Trim());
 
 
 				if (loadedAssemblies[key] != null)

@@ -28,7 +28,6 @@ namespace YouBook
 
         public Novel(string md)
         {
-            this.md = "";
             this.md = md;
         }
 
