@@ -95,13 +95,13 @@ namespace YouBook
                 }
                 thr = new ThreadHelp(null, null, null, 4);
 
-                Thread t = new Thread(search1);
+                Thread t = new Thread(runSearch);
                 t.Start(txt_keywords.Text);
 
             }
         }
 
-        void search1(object o)
+        void runSearch(object o)
         {
             Utils.setBar(true, "搜索【", true);
 
@@ -350,17 +350,17 @@ namespace YouBook
 
                 btn.MouseClick -= btnRead_MouseClick;
                 parent.MouseDoubleClick -= btnRead_MouseClick;
-                downB(btn.Tag);
+                addBook(btn.Tag);
 
             }
         }
 
-        void downB(object o)
+        void addBook(object o)
         {
-            Thread t1 = new Thread(gogo);
+            Thread t1 = new Thread(doAddBook);
             t1.Start(o);
         }
-        void gogo(object o)
+        void doAddBook(object o)
         {
             Book book = (Book)o;
             if (!BookList.isExists(book.BookMd5))

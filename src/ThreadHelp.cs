@@ -73,20 +73,20 @@ namespace YouBook
             return new Amib.Threading.SmartThreadPool(myInfo);
         }
 
-        public ThreadHelp(Callback one, Callback all, Callback cancle, int MaxWorkerThreads)
+        public ThreadHelp(Callback one, Callback all, Callback cancel, int MaxWorkerThreads)
         {
             this.theSmartThreadPool = getThreadPool(MaxWorkerThreads, true);
             this.OneQueueItemCallback = one;
             this.AllTaskFinishedCallback = all;
-            this.CancelCallback = cancle;
+            this.CancelCallback = cancel;
         }
 
-        public ThreadHelp(Callback one, Callback all, Callback cancle, int MaxWorkerThreads, bool StartSuspended)
+        public ThreadHelp(Callback one, Callback all, Callback cancel, int MaxWorkerThreads, bool StartSuspended)
         {
             this.theSmartThreadPool = getThreadPool(MaxWorkerThreads, StartSuspended);
             this.OneQueueItemCallback = one;
             this.AllTaskFinishedCallback = all;
-            this.CancelCallback = cancle;
+            this.CancelCallback = cancel;
         }
 
         /// <summary>

@@ -65,11 +65,11 @@ namespace Bootstrap
         /// </summary>
         public static Process FindOtherInstance()
         {
-            Process currentPrecess = Process.GetCurrentProcess();
-            Process[] allPrecess = Process.GetProcessesByName(currentPrecess.ProcessName);
-            foreach (Process prs in allPrecess)
+            Process currentProcess = Process.GetCurrentProcess();
+            Process[] allProcesses = Process.GetProcessesByName(currentProcess.ProcessName);
+            foreach (Process prs in allProcesses)
             {
-                if (prs.Id != currentPrecess.Id && Assembly.GetExecutingAssembly().Location.Replace(StringHolder.StringTable.GetString(10662), StringHolder.StringTable.GetString(10668)) == prs.MainModule.FileName)
+                if (prs.Id != currentProcess.Id && Assembly.GetExecutingAssembly().Location.Replace(StringHolder.StringTable.GetString(10662), StringHolder.StringTable.GetString(10668)) == prs.MainModule.FileName)
                 {
                     return prs;
                 }
